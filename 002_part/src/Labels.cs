@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Labels: MonoBehaviour {
+	
+	
+	public void Main () {}
+}

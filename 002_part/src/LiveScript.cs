@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class LiveScript : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool isCreated;
+
+	public void Awake()
+	{
+		bool flag = true;
+		if (LiveScript.isCreated == flag)
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+		else
+		{
+			UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+			LiveScript.isCreated = true;
+		}
+	}
+
+	public void Update()
+	{
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class btn_GameContinue : MonoBehaviour {
+
+	public virtual void Start () {
+	}
+	
+	public virtual void Update () {
+		bool flag1 = true;
+		if(GamePlay.isPaused == 3)
+		{
+			if(GetComponent<GUITexture>().enabled == flag1)
+			{
+				GetComponent<GUITexture>().enabled = false;
+			}
+		}
+		if(GamePlay.isPaused == 1)
+		{
+			if(GetComponent<GUITexture>().enabled == false)
+			{
+				GetComponent<GUITexture>().enabled = true;
+			}
+		}
+	}
+	
+	public virtual void OnMouseUpAsButton () {
+		GamePlay.isPaused = 2;
+	}
+	
+	public virtual void Main () {
+	}
+}

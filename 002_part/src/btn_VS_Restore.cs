@@ -1,0 +1,16 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class btn_VS_Restore : MonoBehaviour {
+
+	public virtual void Start () {
+		
+	}
+			
+	public virtual void OnMouseUpAsButton () {
+	}
+	
+	public virtual void Main () {
+	}
+}
