@@ -30,7 +30,7 @@ namespace Facebook
 	public static class FB
 	{
 		// The graph: {"me": id, "users": {id: {"name", "first_name", "score"?}}, "friends": [id, ...]}.
-		public static string graphFile = Path.Combine(AppContext.BaseDirectory, "graph.json");
+		public static string graphFile = Path.Combine(AppContext.BaseDirectory, "Facebook", "graph.json");
 		public static readonly List<KeyValuePair<string, string[]>> requests = new List<KeyValuePair<string, string[]>>();
 		static JsonObject graph;
 
