@@ -12,7 +12,8 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Engine.RegisterScene("Menu", Menu);
-		foreach (string name in new[] { "Options", "VehicleSelection", "ThemeSelection", "Shop", "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
+		Engine.RegisterScene("Options", Options);
+		foreach (string name in new[] { "VehicleSelection", "ThemeSelection", "Shop", "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
 			Engine.RegisterScene(name, () => { });
 	}
 
@@ -70,7 +71,7 @@ public static partial class Scenes
 	static void Persistent()
 	{
 		Language language = new GameObject("Language").AddComponent<Language>();
-		foreach (FieldInfo f in typeof(Language).GetFields())
+		foreach (FieldInfo f in typeof(Language).GetFields(BindingFlags.Instance | BindingFlags.Public))
 			if (f.FieldType == typeof(Texture2D[]))
 				f.SetValue(language, Array.ConvertAll(languages, l => Tex(f.Name.Substring(4) + "_" + l)));
 		new GameObject("MusicPlayingScipt").AddComponent<MusicPlayingScipt>().bgMusic = new AudioClip("menuMusic");
@@ -87,8 +88,7 @@ public static partial class Scenes
 		main.closeSound = new AudioClip("close");
 		main.frameLeft = Gui("FrameLeft", "frameLeft", 0, 0, 240, 320, 10);
 		main.frameRight = Gui("FrameRight", "frameRight", 240, 0, 240, 320, 10);
-		Gui("Background", "menuBackground", 0, 0, 480, 320, 0);
-		Gui("Title", "title", 120, 220, 240, 80, 1);
+		Gui("Title", "title", 120, 220, 240, 80, 1).gameObject.AddComponent<WobbleEffect>();
 		MenuButton<btn_MenuPlay>("Play", 1, 170, 150);
 		MenuButton<btn_MenuOptions>("Options", 2, 170, 95);
 		MenuButton<btn_MenuHighscore>("Highscore", 3, 170, 40);
@@ -99,12 +99,41 @@ public static partial class Scenes
 			float x = 30 + (i % 4) * 110, y = 180 - (i / 4) * 90;
 			LanguageSetter setter = Button<LanguageSetter>("Language_" + languages[i], "flag_" + languages[i], x, y, 90, 60, 7, page);
 			setter.btnNumber = i;
+			setter.gameObject.AddComponent<SelectingGUIButtons>().glowTexture = Tex("flag_" + languages[i] + "_glow");
 			setter.border = Gui("Border_" + languages[i], "border", x - 4, y - 4, 98, 68, 8, page);
 		}
 		btn_MenuBack back = Button<btn_MenuBack>("Back", "back", 10, 10, 80, 40, 7, page);
 		back.gameObject.AddComponent<ZoomingGUINew>().serial = 8;
 		back.languagePage = page;
 		MenuButton<btn_MenuLanguage>("Language", 0, 400, 10).languagePage = page;
+
+		// A car on the showroom base, spun by a drag; a bar whose cutoff follows the pointer.
+		var car = new GameObject("MenuCar");
+		car.AddComponent<Collider>().bounds = new Bounds(Vector3.zero, new Vector3(2, 1, 4));
+		car.AddComponent<VehicleBase>();
+		new GameObject("LifeBar").AddComponent<Renderer>().gameObject.AddComponent<LifeBar>();
+		Adjust();
+	}
+
+	static void Options()
+	{
+		var page = new GameObject("Options");
+		page.AddComponent<AudioSource>();
+		Options options = page.AddComponent<Options>();
+		options.closeSound = new AudioClip("close");
+		options.frameLeft = Gui("FrameLeft", "frameLeft", 0, 0, 240, 320, 10);
+		options.frameRight = Gui("FrameRight", "frameRight", 240, 0, 240, 320, 10);
+		Gui("OptionScreen", "optionScreen", 40, 60, 400, 240, 1).gameObject.AddComponent<StaticGUI>().serial = 43;
+		// Steering tilt/touch, acceleration manual/auto, music on/off, sound on/off.
+		int[,] serials = { { 4, 7 }, { 6, 5 }, { 24, 25 }, { 24, 25 } };
+		for (int i = 0; i < 4; i++)
+		{
+			btn_Options option = Button<btn_Options>("Option" + (i + 1), "button", 280, 230 - i * 50, 120, 40, 2);
+			option.btnNumber = i + 1;
+			option.serial1 = serials[i, 0];
+			option.serial2 = serials[i, 1];
+		}
+		Button<btn_OptionsBack>("Back", "back", 10, 10, 80, 40, 2).gameObject.AddComponent<ZoomingGUIButtons>().glowTexture = Tex("back_glow");
 		Adjust();
 	}
 

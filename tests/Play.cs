@@ -1,6 +1,7 @@
 // Test helper: a fresh engine, fresh game statics and stand-ins, then the scene as the example
 // builds it, driven with the example's own commands.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,11 +12,14 @@ using Xunit;
 
 public static class Play
 {
+	// The game's static fields as they stand before any script runs.
+	static readonly List<(FieldInfo field, object value)> statics = typeof(MainMenu).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
+
 	public static void Start(string scene, bool mobile = false, params (string key, int value)[] prefs)
 	{
-		foreach (Type type in typeof(MainMenu).Assembly.GetTypes())
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+		foreach (var s in statics) s.field.SetValue(null, s.value);
 		GoogleMobileAd.IsRewardedVideoReady = true;
 		GoogleMobileAd.interstitialsShown = 0;
 		Host.Start(scene, mobile, null);
