@@ -115,16 +115,16 @@ public class MenuTests
 		Transform car = Play.Find("MenuCar").transform;
 		Assert.True(car.GetComponent<VehicleBase>().speed > 4.9f);
 		Assert.NotEqual(Quaternion.identity, car.rotation);
-		Assert.Equal(120f / 480f, Play.Find<Renderer>("LifeBar").material.GetFloat("_Cutoff"), 3);
+		Assert.Equal(300f / 480f, Play.Find<Renderer>("LifeBar").material.GetFloat("_Cutoff"), 3);
 		Play.Do("up 300 300", "wait 600");
 		Assert.Equal(0f, car.GetComponent<VehicleBase>().speed, 1);
 
-		Play.Do("tap Language", "drag 75 210");
-		Assert.Equal("flag_en_glow", Play.Texture("Language_en"));
+		Play.Do("tap Language", "drag 185 210");
+		Assert.Equal("flag_fr_glow", Play.Texture("Language_fr"));
 		Play.Do("drag 1 1");
-		Assert.Equal("flag_en", Play.Texture("Language_en"));
+		Assert.Equal("flag_fr", Play.Texture("Language_fr"));
 
-		Play.Do("tap Back", "tap Options", "wait 60", "down 50 30");
+		Play.Do("up 1 1", "tap Back", "tap Options", "wait 60", "down 50 30");
 		Assert.Equal("back_glow", Play.Texture("Back"));
 	}
 }
