@@ -71,7 +71,8 @@ public static class Host
 			if (t != null && t.enabled && t.texture != null && OnScreen(t.GetScreenRect()))
 				output.WriteLine("  texture " + g.name + ": " + t.texture.name);
 			var text = g.GetComponent<GUIText>();
-			if (text != null && text.enabled && text.text != "")
+			Vector3 p = g.transform.position;
+			if (text != null && text.enabled && text.text != "" && OnScreen(new Rect(p.x * Screen.width + text.pixelOffset.x, p.y * Screen.height + text.pixelOffset.y, 1, 1)))
 				output.WriteLine("  text " + g.name + ": " + text.text.Replace("\n", " "));
 		}
 	}

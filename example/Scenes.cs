@@ -13,7 +13,8 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Options", Options);
-		foreach (string name in new[] { "VehicleSelection", "ThemeSelection", "Shop", "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
+		Engine.RegisterScene("VehicleSelection", Garage);
+		foreach (string name in new[] { "ThemeSelection", "Shop", "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
 			Engine.RegisterScene(name, () => { });
 	}
 

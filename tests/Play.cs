@@ -12,18 +12,24 @@ using Xunit;
 
 public static class Play
 {
-	// The game's static fields as they stand before any script runs.
+	// The static fields of the game and of the global stand-ins (billing, ads) before anything runs.
 	static readonly List<(FieldInfo field, object value)> statics = typeof(MainMenu).Assembly.GetTypes()
+		.Concat(typeof(Billing).Assembly.GetTypes().Where(t => t.Namespace == null))
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToList();
 
 	public static void Start(string scene, bool mobile = false, params (string key, int value)[] prefs)
 	{
 		foreach (var s in statics) s.field.SetValue(null, s.value);
-		GoogleMobileAd.IsRewardedVideoReady = true;
-		GoogleMobileAd.interstitialsShown = 0;
 		Host.Start(scene, mobile, null);
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+	}
+
+	// The garage, entered from the menu with the cash given.
+	public static void Garage(int cash)
+	{
+		Start("Menu", false, ("availableCash", cash));
+		Do("wait 40", "tap Play", "wait 60");
 	}
 
 	public static void Do(params string[] commands)

@@ -485,6 +485,7 @@ public class VehicleDisplayRotation : MonoBehaviour
 			cashBoughtFlag = -1;
 			print("buying...");
 			buyVehicleFlag = 0;
+			cashBoughtFlag = Billing.Purchase("unlockall") ? 2 : 0;
 		}
 		
 		if(buyVehicleFlag == 1)

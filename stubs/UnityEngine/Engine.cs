@@ -54,6 +54,15 @@ namespace UnityEngine
 			Random.seed = 0;
 		}
 
+		// Takes the object and its children out of the scene: a prefab, that only Instantiate uses.
+		public static GameObject Prefab(GameObject g)
+		{
+			g.inScene = false;
+			objects.Remove(g);
+			foreach (Transform child in g.transform.children) Prefab(child.gameObject);
+			return g;
+		}
+
 		internal static void LoadLevel(string name) { pendingScene = name; }
 
 		// Destroys every object not kept by DontDestroyOnLoad, then runs the scene's builder;
@@ -144,7 +153,7 @@ namespace UnityEngine
 		{
 			if (!(c is MonoBehaviour) || c.awoken || c.destroyed) return;
 			if (deferred != null) { deferred.Add(c); return; }
-			if (!c.gameObject.activeInHierarchy) return;
+			if (!c.gameObject.activeInHierarchy || !c.gameObject.inScene) return;
 			c.awoken = true;
 			Call(c, "Awake");
 		}

@@ -86,7 +86,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal List<Component> components = new List<Component>();
-		internal bool keep;
+		internal bool keep, inScene = true;
 		bool selfActive = true;
 		public string tag = "Untagged";
 		public Transform transform;
@@ -165,6 +165,7 @@ namespace UnityEngine
 			var copy = (GameObject)ShallowCopy();
 			copy.components = new List<Component>();
 			copy.keep = false;
+			copy.inScene = true;
 			map[this] = copy;
 			foreach (Component c in components)
 			{
