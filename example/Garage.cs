@@ -99,9 +99,7 @@ public static partial class Scenes
 
 		Transform alert = Group("Alert").transform;
 		vdr.alertGroup = alert;
-		StaticAlertGUI alertText = Gui("AlertBackground", "alert", 90, 60, 300, 200, 7, alert).gameObject.AddComponent<StaticAlertGUI>();
-		alertText.serial1 = 34; alertText.serial2 = 35; alertText.serial3 = 36; alertText.serial4 = 37;
-		alertText.serial5 = 38; alertText.serial6 = 39; alertText.serial7 = 40; alertText.serial8 = 41;
+		AlertBackground(alert);
 		vdr.buyButton = ZoomButton<btn_VehicleBuyConfirm>("Confirm", 16, 130, 80, alert, 8).GetComponent<GUITexture>();
 		ZoomButton<btn_VehicleBuyCancel>("Cancel", 17, 260, 80, alert, 8);
 		vdr.getcoinsButton = ZoomButton<btn_VehicleDisplayShop>("GetCoins", 18, 195, 130, alert, 8).GetComponent<GUITexture>();

@@ -14,6 +14,7 @@ public static class Host
 		Application.isMobilePlatform = mobile;
 		PlayerPrefs.Reset(prefsFile);
 		Scenes.Register();
+		if (scene != "Menu") Engine.LoadScene("Boot");
 		Engine.LoadScene(scene);
 	}
 

@@ -14,7 +14,10 @@ public static partial class Scenes
 		Engine.RegisterScene("Menu", Menu);
 		Engine.RegisterScene("Options", Options);
 		Engine.RegisterScene("VehicleSelection", Garage);
-		foreach (string name in new[] { "ThemeSelection", "Shop", "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
+		Engine.RegisterScene("ThemeSelection", Themes);
+		Engine.RegisterScene("Shop", Shop);
+		Engine.RegisterScene("Boot", Persistent);
+		foreach (string name in new[] { "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
 			Engine.RegisterScene(name, () => { });
 	}
 
@@ -68,7 +71,7 @@ public static partial class Scenes
 		texts = new List<GUIText>();
 	}
 
-	// The persistent objects: each scene that starts the game has them; their Awake keeps one.
+	// The persistent objects: the Menu scene has them, and a game started at another scene boots with them.
 	static void Persistent()
 	{
 		Language language = new GameObject("Language").AddComponent<Language>();

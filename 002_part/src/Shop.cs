@@ -169,6 +169,8 @@ public class Shop : MonoBehaviour {
 			updateCash();
 			
 			hideBg.gameObject.active = false;
+			alertGroup.gameObject.active = true;
+			alertLabel.setActive (true);
 			cashBoughtFlag = 0 ;
 		}
 		

@@ -17,17 +17,27 @@ public class btn_ShopBuyCoins : MonoBehaviour {
 		Shop.cashBoughtFlag = -1;
 		if(btnNumber == 1)
 		{
+			buy(1);
 		}
 		if(btnNumber == 2)
 		{
+			buy(2);
 		}
 		if(btnNumber == 3)
 		{
+			buy(3);
 		}
 		if(btnNumber == 4)
 		{
+			buy(4);
 		}
 		
+	}
+	
+	void buy (int pack) {
+		if (!Billing.Purchase("coins" + pack)) { Shop.cashBoughtFlag = 0; return; }
+		PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") + Shop.cashPack[pack]);
+		Shop.cashBoughtFlag = Shop.cashPack[pack];
 	}
 	
 	public virtual void Main () {
