@@ -17,8 +17,11 @@ public static partial class Scenes
 		Engine.RegisterScene("ThemeSelection", Themes);
 		Engine.RegisterScene("Shop", Shop);
 		Engine.RegisterScene("Boot", Persistent);
-		foreach (string name in new[] { "GamePlay_1", "GamePlay_2", "GamePlay_3", "GamePlay_4" })
-			Engine.RegisterScene(name, () => { });
+		for (int theme = 1; theme <= 4; theme++)
+		{
+			int t = theme;
+			Engine.RegisterScene("GamePlay_" + t, () => Race(t));
+		}
 	}
 
 	public static Texture2D Tex(string name) { return new Texture2D(name, 64, 64); }

@@ -32,6 +32,25 @@ public static class Play
 		Do("wait 40", "tap Play", "wait 60");
 	}
 
+	// A race, reached through the garage's Play with the options (steering, acceleration) and prefs given.
+	public static GamePlay Race(int steering = 1, int acceleration = 1, bool mobile = false, params (string key, int value)[] prefs)
+	{
+		Start("Menu", mobile);
+		Do("wait 40", "tap Play", "wait 60");
+		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
+		PlayerPrefs.SetInt("option1", steering);
+		PlayerPrefs.SetInt("option2", acceleration);
+		PlayerPrefs.SetInt("instructionsDisplay", 1);
+		Do("tap PlayRace", "wait 1");
+		return Engine.Objects.Select(o => o.GetComponent<GamePlay>()).First(g => g != null);
+	}
+
+	// A private field of a script.
+	public static T Get<T>(object script, string field)
+	{
+		return (T)script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(script);
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string c in commands) Host.Run(c, TextWriter.Null);

@@ -573,7 +573,7 @@ public class GamePlay : MonoBehaviour {
  				shakeFlag = false; 
  			} 
  		} 
- 		 else if (isPaused == 0){ 
+ 		 else if (isPaused == 1){ 
  			 if ((backgroungMusic as AudioSource).isPlaying == true){ 
  				(backgroungMusic as AudioSource).Pause (); 
  			} 
