@@ -99,10 +99,10 @@ public static partial class Scenes
 		Button<btn_GameBuy>("BuyKeys", "buyKeys", 195, 130, 90, 40, 7, game.keysAlert);
 
 		game.alert = Gui("Stats", "stats", 60, 40, 360, 260, 4);
-		game.btn1 = ZoomButton<btn_StartGame_111>("PlayAgain", 21, 140, 50, null, 5).GetComponent<GUITexture>();
+		game.btn1 = ZoomButton<btn_StartGame_111>("PlayAgain", 21, 160, 50, null, 5).GetComponent<GUITexture>();
 		game.btn1.GetComponent<btn_StartGame_111>().glowTexture = Tex("playAgain_glow");
-		game.btn2 = ZoomButton<btn_GameGarage>("StatsGarage", 20, 220, 50, null, 5).GetComponent<GUITexture>();
-		game.btn3 = ZoomButton<btn_GameMainMenu>("StatsMainMenu", 19, 300, 50, null, 5).GetComponent<GUITexture>();
+		game.btn2 = ZoomButton<btn_GameGarage>("StatsGarage", 20, 240, 50, null, 5).GetComponent<GUITexture>();
+		game.btn3 = ZoomButton<btn_GameMainMenu>("StatsMainMenu", 19, 320, 50, null, 5).GetComponent<GUITexture>();
 		game.stats0 = Gui("YourScore", "yourScore", 80, 180, 150, 60, 5);
 		game.stats4 = Gui("TotalCash", "totalCash", 80, 110, 150, 50, 5);
 		game.bestScoreStamp = Gui("BestScoreStamp", "bestScore", 240, 180, 80, 60, 6);
@@ -151,7 +151,8 @@ public static partial class Scenes
 	// The Facebook leaderboard on the stats screen.
 	static Transform Leaderboard()
 	{
-		GUITexture view = Gui("Leaderboard", "leaderboard", 250, 60, 150, 200, 5);
+		// The view is a clear touch area over the pallets; its background is what shows.
+		GUITexture view = Gui("Leaderboard", "leaderboardTouchArea", 0, 40, 150, 240, 20);
 		view.gameObject.AddComponent<AudioSource>();
 		FacebookScrollingInterface board = view.gameObject.AddComponent<FacebookScrollingInterface>();
 		board.palletTexture = Tex("pallet");
@@ -159,7 +160,7 @@ public static partial class Scenes
 		board.palletTextureInvite = Tex("palletInvite");
 		board.photoTexture = Tex("photo");
 		board.medalTextures = new Texture[] { Tex("medalGold"), Tex("medalSilver"), Tex("medalBronze") };
-		board.background = Gui("LeaderboardBackground", "leaderboardBackground", 245, 55, 160, 210, 4, view.transform);
+		board.background = Gui("LeaderboardBackground", "leaderboardBackground", 0, 40, 150, 240, 4, view.transform);
 		board.labelFont = new Font("labelFont");
 		board.batchHitSound = new AudioClip("batchHit");
 		return view.transform;

@@ -4,17 +4,6 @@ using Xunit;
 
 public class RaceTests
 {
-	// Sends the traffic far ahead, out of the way, and puts one car where the test wants it.
-	static Vehicle Place(GamePlay game, float dx, float dz, int index = 0)
-	{
-		foreach (Vehicle v in game.opponents) v.body.position = new Vector3(v.body.position.x, v.body.position.y, 1000);
-		Vehicle car = game.opponents[index];
-		Vector3 p = game.player.body.position;
-		car.body.position = new Vector3(p.x + dx, -4.4f, p.z + dz);
-		car.speed = 0;
-		return car;
-	}
-
 	static float Speed(GamePlay game) { return Play.Get<float>(game, "speed"); }
 
 	[Fact]
@@ -83,12 +72,12 @@ public class RaceTests
 	{
 		GamePlay game = Play.Race();
 		Play.Do("axis Vertical 1", "wait 120");
-		Vehicle car = Place(game, 1.5f, 0);
+		Vehicle car = Play.Place(game, 1.5f, 0);
 		Play.Do("wait 1");
 		Assert.True(car.body.GetComponent<RollOn>().rollFlag);
 		Assert.Equal(1f, GamePlay.score);
 		Assert.Contains(game.popUpLabels, l => l.active && l.self.GetComponent<GUIText>().text == "+1");
-		Place(game, -1.5f, 0, 1);
+		Play.Place(game, -1.5f, 0, 1);
 		Play.Do("wait 1");
 		Assert.Equal(3f, GamePlay.score);
 		Play.Do("wait 200");
@@ -102,7 +91,7 @@ public class RaceTests
 		GamePlay game = Play.Race();
 		Play.Do("axis Vertical 1", "wait 30");
 		float before = Speed(game);
-		Vehicle car = Place(game, 0, 2);
+		Vehicle car = Play.Place(game, 0, 2);
 		car.speed = 0.2f;
 		Play.Do("wait 1");
 		Assert.True(Speed(game) < before);
@@ -110,7 +99,7 @@ public class RaceTests
 		Assert.Equal(0.2f * 0.6f, car.speed, 3);
 		Assert.Equal(0, GamePlay.gameOver);
 
-		car = Place(game, 0, -3.2f, 2);
+		car = Play.Place(game, 0, -3.2f, 2);
 		car.speed = 0.5f;
 		Play.Do("wait 1");
 		Assert.Equal(1, car.collisionCount);
@@ -122,11 +111,11 @@ public class RaceTests
 	{
 		GamePlay game = Play.Race();
 		Play.Do("axis Vertical 1", "wait 160");
-		Place(game, 1.6f, -4.5f);
+		Play.Place(game, 1.6f, -4.5f);
 		Play.Do("wait 1");
 		Assert.Equal(1, Play.Get<int>(game, "closeOvertakeCount"));
 		GamePlay.score = 12;
-		Place(game, 0, 2, 1);
+		Play.Place(game, 0, 2, 1);
 		Play.Do("wait 1");
 		Assert.Equal(1, GamePlay.gameOver);
 		Assert.Equal(12, PlayerPrefs.GetInt("playerScore"));
@@ -161,11 +150,7 @@ public class RaceTests
 	{
 		GamePlay game = Play.Race();
 		PlayerPrefs.SetInt("playerScore", best);
-		Play.Do("axis Vertical 1", "wait 160");
-		GamePlay.score = score;
-		Place(game, 0, 2);
-		Play.Do("wait 1", "axis Vertical 0", "wait 150");
-		return game;
+		return Play.Crash(game, score);
 	}
 
 	[Fact]
@@ -174,14 +159,14 @@ public class RaceTests
 		GamePlay game = Crash(5);
 		Assert.True(Play.Find("ContinueAlert").activeSelf);
 		Assert.Equal("Watch A Video To Continue?", Play.Get<AKLabel>(game, "alertLabel").self.GetComponent<GUIText>().text);
-		Play.Do("wait 60", "tap Continue", "wait 70");
+		Play.Do("tap Continue", "wait 70");
 		Assert.Equal(0, GamePlay.isPaused);
 		Assert.Equal(0, GamePlay.gameOver);
 		Assert.False(Play.Find("ContinueAlert").activeSelf);
 
 		game = Crash(5);
 		GoogleMobileAd.IsRewardedVideoReady = false;
-		Play.Do("wait 60", "tap Continue", "wait 2");
+		Play.Do("tap Continue", "wait 2");
 		Assert.Equal("Video currently unavailable. Try Later.", Play.Get<AKLabel>(game, "alertLabel").self.GetComponent<GUIText>().text);
 		Assert.Equal(1, GamePlay.gameOver);
 	}
@@ -190,7 +175,7 @@ public class RaceTests
 	public void CancelShowsTheStatsAddsTheCashAndPlayAgainRaces()
 	{
 		GamePlay game = Crash(9);
-		Play.Do("wait 60", "tap CancelContinue", "wait 300");
+		Play.Do("tap CancelContinue", "wait 300");
 		Assert.True(game.alert.enabled);
 		Assert.Equal(90, PlayerPrefs.GetInt("availableCash"));
 		Assert.Equal(9, PlayerPrefs.GetInt("playerScore"));
@@ -201,7 +186,7 @@ public class RaceTests
 		Assert.StartsWith("GamePlay_", Application.loadedLevelName);
 
 		game = Crash(4, 9);
-		Play.Do("wait 60", "tap CancelContinue", "wait 300");
+		Play.Do("tap CancelContinue", "wait 300");
 		Assert.False(game.bestScoreStamp.enabled);
 		Assert.Equal(9, PlayerPrefs.GetInt("playerScore"));
 		Assert.Equal(40, PlayerPrefs.GetInt("availableCash"));

@@ -56,10 +56,16 @@ public class FacebookInterface : MonoBehaviour
 		if (shouldUpadteScores && isLoggedIn && isPlaying == 0)
 		{
 			shouldUpadteScores = false;
-			var form = new Dictionary<string, string>();
-			form["score"] = string.Empty + PlayerPrefs.GetInt("playerScore");
-			FB.API("/me/scores", HttpMethod.POST, delegate (FBResult result) { FB.API("/app/scores", HttpMethod.GET, scoresCallback); }, form);
+			postScore();
 		}
+	}
+
+	// Posts the best score, then loads the scores again.
+	void postScore ()
+	{
+		var form = new Dictionary<string, string>();
+		form["score"] = string.Empty + PlayerPrefs.GetInt("playerScore");
+		FB.API("/me/scores", HttpMethod.POST, delegate (FBResult result) { FB.API("/app/scores", HttpMethod.GET, scoresCallback); }, form);
 	}
 
 	void loginCallback (FBResult result)
@@ -67,7 +73,7 @@ public class FacebookInterface : MonoBehaviour
 		if (!FB.IsLoggedIn) return;
 		FB.API("/me?fields=id,name,first_name", HttpMethod.GET, playerCallback);
 		FB.API("/me/friends?fields=id,first_name,picture", HttpMethod.GET, friendsCallback);
-		FB.API("/app/scores", HttpMethod.GET, scoresCallback);
+		postScore();
 		isLoggedIn = true;
 		isDataLoaded = true;
 	}
