@@ -128,3 +128,28 @@ public class MenuTests
 		Assert.Equal("back_glow", Play.Texture("Back"));
 	}
 }
+
+public class ScreenTests
+{
+	[Fact]
+	public void AdjustGUIScalesTheLayoutToTheScreen()
+	{
+		Play.Start("Menu");
+		Play.Do("wait 40");
+		Screen.width = 960;
+		Screen.height = 640;
+		Play.Do("tap Options", "wait 40");
+		Assert.Equal(new Rect(560, 460, 240, 80), Play.Find<GUITexture>("Option1").pixelInset);
+	}
+
+	[Fact]
+	public void AKColliderBoxesOverlapUpToTheirTouchingEdges()
+	{
+		var box = new AKCollider(new Vector3(0, 0, 0), new Vector3(2, 2, 4));
+		Assert.True(box.isCollidingWith(new AKCollider(new Vector3(2, 0, 0), new Vector3(2, 2, 4))));
+		Assert.False(box.isCollidingWith(new AKCollider(new Vector3(2.01f, 0, 0), new Vector3(2, 2, 4))));
+		Assert.False(box.isCollidingWith(new AKCollider(new Vector3(0, 0, -4.5f), new Vector3(2, 2, 4))));
+		Assert.True(box.containsPoint(new Vector3(-2, 2, 4)));
+		Assert.False(box.containsPoint(new Vector3(0, 0, 4.1f)));
+	}
+}
