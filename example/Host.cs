@@ -16,6 +16,8 @@ public static class Host
 		Scenes.Register();
 		if (scene != "Menu") Engine.LoadScene("Boot");
 		Engine.LoadScene(scene);
+		// The first frame, as the engine runs it before anything is on the screen.
+		Engine.Frame();
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -53,7 +53,7 @@ public class MenuTests
 		Play.Do("wait 40", "tap Language", "tap Back", "wait 30");
 		Assert.False(Play.Find("LanguagePage").activeSelf);
 		Assert.Equal(0, PlayerPrefs.GetInt("mylanguage"));
-		Assert.Equal(40 + 4 + 30, Time.frameCount);
+		Assert.Equal(1 + 40 + 4 + 30, Time.frameCount);
 		Assert.Equal(0, MainMenu.navigateBackUp);
 		Assert.Equal(1f, Play.Find("FrameRight").transform.position.x, 3);
 	}
