@@ -20,8 +20,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D(int width, int height) : base("", width, height) { }
-
 		public Texture2D(string name, int width, int height) : base(name, width, height) { }
 	}
 
@@ -36,8 +34,6 @@ namespace UnityEngine
 
 		public Font(string name) { this.name = name; }
 	}
-
-	public class Shader : Object { }
 
 	public class Material : Object
 	{
@@ -60,8 +56,6 @@ namespace UnityEngine
 		public float GetFloat(string property) { return properties.TryGetValue(property, out object v) ? (float)v : 0f; }
 
 		public void SetVector(string property, Vector4 value) { properties[property] = value; }
-
-		public Vector4 GetVector(string property) { return properties.TryGetValue(property, out object v) ? (Vector4)v : new Vector4(); }
 	}
 
 	public static class Resources
@@ -126,7 +120,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop, playOnAwake = true;
 		public AudioRolloffMode rolloffMode;
 		public bool isPlaying;
 		// The clip PlayOneShot played last.
@@ -139,8 +133,6 @@ namespace UnityEngine
 		public void Pause() { isPlaying = false; }
 
 		public void PlayOneShot(AudioClip shot) { lastOneShot = shot; }
-
-		public void PlayOneShot(AudioClip shot, float volumeScale) { lastOneShot = shot; }
 	}
 
 	public class Renderer : Component
@@ -164,8 +156,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshRenderer : Renderer { }
-
 	public class Collider : Component
 	{
 		public bool enabled = true;
@@ -177,6 +167,4 @@ namespace UnityEngine
 			set { size = value.size; }
 		}
 	}
-
-	public class BoxCollider : Collider { }
 }

@@ -36,8 +36,6 @@ namespace UnityEngine
 
 		public static bool GetButtonUp(string name) { return buttonsUp.Contains(name); }
 
-		public static bool GetMouseButton(int button) { return button == 0 && mouseButton; }
-
 		internal static void EndFrame()
 		{
 			buttonsUp.Clear();
@@ -137,8 +135,6 @@ namespace UnityEngine
 
 		public static string GetString(string key, string defaultValue) { return strings.TryGetValue(key, out string v) ? v : defaultValue; }
 
-		public static bool HasKey(string key) { return ints.ContainsKey(key) || strings.ContainsKey(key); }
-
 		public static void Save()
 		{
 			if (file == null) return;
@@ -159,7 +155,5 @@ namespace UnityEngine
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
 
 		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
-
-		public static float value { get { return (float)random.NextDouble(); } }
 	}
 }

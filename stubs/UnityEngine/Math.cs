@@ -9,10 +9,6 @@ namespace UnityEngine
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-		public static Vector2 zero { get { return new Vector2(0, 0); } }
-
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t); }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
@@ -34,11 +30,7 @@ namespace UnityEngine
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public Vector3(float x, float y) { this.x = x; this.y = y; z = 0; }
-
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
-
-		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
@@ -160,8 +152,6 @@ namespace UnityEngine
 
 		public float yMax { get { return Math.Max(y, y + height); } }
 
-		public Vector2 center { get { return new Vector2(x + width / 2, y + height / 2); } }
-
 		public bool Contains(Vector2 p) { return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax; }
 
 		public bool Contains(Vector3 p) { return Contains(new Vector2(p.x, p.y)); }
@@ -174,8 +164,6 @@ namespace UnityEngine
 		public Vector3 center, size;
 
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
-
-		public Vector3 extents { get { return size * 0.5f; } }
 	}
 
 	public static class Mathf

@@ -73,8 +73,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { Engine.Destroy(o); }
 
-		public static void Destroy(Object o, float delay) { Engine.Destroy(o); }
-
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject g = o is GameObject go ? go : ((Component)o).gameObject;
@@ -115,8 +113,6 @@ namespace UnityEngine
 		{
 			get { return selfActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-
-		public void SetActive(bool value) { active = value; }
 
 		void Attach(Component c)
 		{
@@ -292,8 +288,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
-
-		public void Rotate(Vector3 angles) { Rotate(angles.x, angles.y, angles.z); }
 
 		public void LookAt(Transform target)
 		{
