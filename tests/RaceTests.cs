@@ -158,7 +158,10 @@ public class RaceTests
 	{
 		GamePlay game = Crash(5);
 		Assert.True(Play.Find("ContinueAlert").activeSelf);
-		Assert.Equal("Watch A Video To Continue?", Play.Get<AKLabel>(game, "alertLabel").self.GetComponent<GUIText>().text);
+		AKLabel offer = Play.Get<AKLabel>(game, "alertLabel");
+		Assert.Equal("Watch A Video To Continue?", offer.self.GetComponent<GUIText>().text);
+		Vector3 at = offer.self.position;
+		Assert.True(Play.Find<GUITexture>("ContinueAlert").GetScreenRect().Contains(new Vector2(at.x * Screen.width + offer.position.x, at.y * Screen.height + offer.position.y)));
 		Play.Do("tap Continue", "wait 70");
 		Assert.Equal(0, GamePlay.isPaused);
 		Assert.Equal(0, GamePlay.gameOver);
