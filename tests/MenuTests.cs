@@ -149,7 +149,19 @@ public class ScreenTests
 		Assert.True(box.isCollidingWith(new AKCollider(new Vector3(2, 0, 0), new Vector3(2, 2, 4))));
 		Assert.False(box.isCollidingWith(new AKCollider(new Vector3(2.01f, 0, 0), new Vector3(2, 2, 4))));
 		Assert.False(box.isCollidingWith(new AKCollider(new Vector3(0, 0, -4.5f), new Vector3(2, 2, 4))));
-		Assert.True(box.containsPoint(new Vector3(-2, 2, 4)));
-		Assert.False(box.containsPoint(new Vector3(0, 0, 4.1f)));
+		Assert.True(box.containsPoint(new Vector3(-1, 1, 2)));
+		Assert.False(box.containsPoint(new Vector3(-1.5f, 0, 0)));
+		Assert.False(box.containsPoint(new Vector3(0, 0, 2.1f)));
+	}
+
+	[Fact]
+	public void AKButtonStaysCentredOnItsPositionWhenScaled()
+	{
+		var prefab = new GameObject("Button");
+		prefab.AddComponent<GUITexture>();
+		var button = new AKButton(Engine.Prefab(prefab).transform, "play", "play_glow", new Vector2(100, 50));
+		button.setScale(new Vector2(2, 2));
+		button.setPosition(new Vector2(200, 100));
+		Assert.Equal(new Rect(136, 36, 128, 128), Play.Get<Transform>(button, "self").GetComponent<GUITexture>().pixelInset);
 	}
 }

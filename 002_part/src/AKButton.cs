@@ -37,11 +37,11 @@ public class AKButton : MonoBehaviour
 
 	public void setPosition(Vector2 pos)
 	{
-		float x = -(float)this.self.GetComponent<GUITexture>().texture.width / (2f * this.scale.x) + pos.x;
+		float x = -(float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x / 2f + pos.x;
 		Rect rect = this.self.GetComponent<GUITexture>().pixelInset;
 		rect.x = x;
 		this.self.GetComponent<GUITexture>().pixelInset = rect;
-		float y = -(float)this.self.GetComponent<GUITexture>().texture.height / (2f * this.scale.y) + pos.y;
+		float y = -(float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y / 2f + pos.y;
 		Rect rect2 = this.self.GetComponent<GUITexture>().pixelInset;
 		rect2.y = y;
 		this.self.GetComponent<GUITexture>().pixelInset = rect2;

@@ -22,11 +22,11 @@ public struct AKCollider
 	}
 	public bool containsPoint( Vector3 point )
 	{
-		return (point.x >= this.position.x-this.boundSize.x) && 
-			(point.x <= this.position.x+this.boundSize.x) && 
-			(point.y >= this.position.y-this.boundSize.y) && 
-			(point.y <= this.position.y+this.boundSize.y) && 
-			(point.z >= this.position.z-this.boundSize.z) && 
-			(point.z <= this.position.z+this.boundSize.z);
+		return (point.x >= this.position.x-this.boundSize.x/2) && 
+			(point.x <= this.position.x+this.boundSize.x/2) && 
+			(point.y >= this.position.y-this.boundSize.y/2) && 
+			(point.y <= this.position.y+this.boundSize.y/2) && 
+			(point.z >= this.position.z-this.boundSize.z/2) && 
+			(point.z <= this.position.z+this.boundSize.z/2);
 	}
 }

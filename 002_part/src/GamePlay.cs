@@ -168,6 +168,9 @@ public class GamePlay : MonoBehaviour {
  			 } 
  			PlayerPrefs.SetInt("instructionsDisplay",1); 
  		} 
+ 		 else{ 
+ 			PlayerPrefs.SetInt("instructionsDisplay",PlayerPrefs.GetInt("instructionsDisplay",0) + 1); 
+ 		} 
  		 if (PlayerPrefs.GetInt("instructionsDisplay",0) >3){ 
  			 if ( (steeringControl == 1 && accelerationControl == 1)){ 
  				instructions2.enabled = true; 
@@ -1038,7 +1041,7 @@ public class GamePlay : MonoBehaviour {
  			temp2 = 0; 
  		} 
  		((Links)player.body.GetComponent(typeof(Links))).actualBody.rotation = Quaternion.Lerp(((Links)player.body.GetComponent(typeof(Links))).actualBody.rotation, Quaternion.Euler(temp3, temp2, temp1), speedThres / 1); 
- 		((Links)player.body.GetComponent(typeof(Links))).wheels.rotation = Quaternion.Lerp(((Links)player.body.GetComponent(typeof(Links))).wheels.rotation, Quaternion.Euler(((Links)player.body.GetComponent(typeof(Links))).wheels.rotation.x, temp2, ((Links)player.body.GetComponent(typeof(Links))).wheels.rotation.z), speedThres / 1); 
+ 		((Links)player.body.GetComponent(typeof(Links))).wheels.rotation = Quaternion.Lerp(((Links)player.body.GetComponent(typeof(Links))).wheels.rotation, Quaternion.Euler(((Links)player.body.GetComponent(typeof(Links))).wheels.eulerAngles.x, temp2, ((Links)player.body.GetComponent(typeof(Links))).wheels.eulerAngles.z), speedThres / 1); 
  		pitch = 0.1f + actualCurrSpeed*1.0f; 
  		carSound.pitch = pitch; 
  		 if (player.collisionCount >= 50 && player.blinkCount == 0){ 
@@ -1262,11 +1265,11 @@ public class GamePlay : MonoBehaviour {
  						opponents[i].body.position = new Vector3(opponents[i].body.position.x, opponents[i].body.position.y, player.body.position.z + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 2 + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2); 
 						 if (player.body.position.x < (opponents[i].body.position.x - (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x/4)){ 
  							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position, new Vector3(opponents[i].body.position.x + 0.1f, opponents[i].body.position.y, opponents[i].body.position.z), 0.05f); 
- 							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.rotation.y + 10), 0), Time.deltaTime); 
+ 							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.eulerAngles.y + 10), 0), Time.deltaTime); 
  						} 
  						 if (player.body.position.x > (opponents[i].body.position.x + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x/4)){ 
  							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position, new Vector3(opponents[i].body.position.x - 0.1f, opponents[i].body.position.y, opponents[i].body.position.z), 0.05f); 
- 							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.rotation.y - 10), 0), Time.deltaTime); 
+ 							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.eulerAngles.y - 10), 0), Time.deltaTime); 
  						} 
  					} 
  				} 

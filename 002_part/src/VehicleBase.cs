@@ -19,11 +19,11 @@ public class VehicleBase : MonoBehaviour
 	{
 		if (!(speed <= 0))
 		{
-			speed -= 0.01f;
+			speed = Mathf.Max(speed - 0.01f, 0);
 		}
 		if (!(speed >= 0))
 		{
-			speed += 0.01f;
+			speed = Mathf.Min(speed + 0.01f, 0);
 		}
 		transform.Rotate(0, speed * Time.deltaTime * 100 / 1.66f, 0);
 	}

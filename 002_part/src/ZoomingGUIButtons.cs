@@ -37,8 +37,8 @@ public class ZoomingGUIButtons : MonoBehaviour
 	{
 		ActualHeight = this.GetComponent<GUITexture>().pixelInset.height;
 		ActualWidth = this.GetComponent<GUITexture>().pixelInset.width;
-		height = 0;
-		width = 0;
+		height = this.GetComponent<GUITexture>().pixelInset.height * ConstantPercentage / 100;
+		width = this.GetComponent<GUITexture>().pixelInset.width * ConstantPercentage / 100;
 		ActualX = this.GetComponent<GUITexture>().pixelInset.x;
 		ActualY = this.GetComponent<GUITexture>().pixelInset.y;
 		flag = 0;
