@@ -71,6 +71,7 @@ public class FacebookInterface : MonoBehaviour
 	void loginCallback (FBResult result)
 	{
 		if (!FB.IsLoggedIn) return;
+		LocalFacebookManager.friendImages = new Dictionary<string, Texture>();
 		FB.API("/me?fields=id,name,first_name", HttpMethod.GET, playerCallback);
 		FB.API("/me/friends?fields=id,first_name,picture", HttpMethod.GET, friendsCallback);
 		postScore();
@@ -80,6 +81,7 @@ public class FacebookInterface : MonoBehaviour
 
 	void playerCallback (FBResult result)
 	{
+		if (result.Error != null) return;
 		var me = Json.Deserialize(result.Text) as Dictionary<string, object>;
 		playerName = me["name"] as string;
 		playerPhoto = new Texture2D("photo_" + FB.UserId, 128, 128);
@@ -87,8 +89,8 @@ public class FacebookInterface : MonoBehaviour
 
 	void friendsCallback (FBResult result)
 	{
+		if (result.Error != null) return;
 		LocalFacebookManager.friends = (Json.Deserialize(result.Text) as Dictionary<string, object>)["data"] as List<object>;
-		LocalFacebookManager.friendImages = new Dictionary<string, Texture>();
 		LocalFacebookManager.friendImages[FB.UserId] = playerPhoto;
 		foreach (object obj in LocalFacebookManager.friends)
 		{
@@ -100,6 +102,7 @@ public class FacebookInterface : MonoBehaviour
 	// The scores, best first, into LocalFacebookManager.scores and names/scores/photos.
 	void scoresCallback (FBResult result)
 	{
+		if (result.Error != null) return;
 		var list = (Json.Deserialize(result.Text) as Dictionary<string, object>)["data"] as List<object>;
 		list.Sort((a, b) => Convert.ToInt32((b as Dictionary<string, object>)["score"]).CompareTo(Convert.ToInt32((a as Dictionary<string, object>)["score"])));
 		LocalFacebookManager.scores = list;

@@ -623,6 +623,7 @@ using Facebook.MiniJSON;
 		
 		if (result != null) {
 			var responseObject = Json.Deserialize(result.Text) as Dictionary<string, object>;
+			if (responseObject == null) return;
 			
 			object obj = 0;
 			if (responseObject.TryGetValue ("cancelled", out obj)) {

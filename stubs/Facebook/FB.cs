@@ -111,10 +111,13 @@ namespace Facebook.MiniJSON
 {
 	public static class Json
 	{
-		// Objects become Dictionary<string, object>, arrays List<object>, numbers long or double.
+		// Objects become Dictionary<string, object>, arrays List<object>, numbers long or double;
+		// no text, or text that is not JSON, gives null.
 		public static object Deserialize(string json)
 		{
-			using (JsonDocument doc = JsonDocument.Parse(json)) return Convert(doc.RootElement);
+			if (json == null) return null;
+			try { using (JsonDocument doc = JsonDocument.Parse(json)) return Convert(doc.RootElement); }
+			catch (JsonException) { return null; }
 		}
 
 		static object Convert(JsonElement e)
