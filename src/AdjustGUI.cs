@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using BooJs = UnityScript.Lang;
-using UnityScript.Lang;
 
 [System.Serializable()]
 public class AdjustGUI : MonoBehaviour

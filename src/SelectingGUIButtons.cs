@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
-using BooJs = UnityScript.Lang;
-using UnityScript.Lang;
 
 [System.Serializable()]
 public class SelectingGUIButtons : MonoBehaviour

@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
-using BooJs = UnityScript.Lang;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable()]
 public class VehicleSelection : MonoBehaviour
@@ -38,7 +34,7 @@ public class VehicleSelection : MonoBehaviour
 
 	public virtual void Start()
 	{
-		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Width: ", Screen.width), " Height: "), Screen.height));
+		print("Width: " + Screen.width + " Height: " + Screen.height);
 	}
 
 	public virtual void Update()

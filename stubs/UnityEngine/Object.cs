@@ -298,9 +298,3 @@ namespace UnityEngine
 		}
 	}
 }
-
-namespace UnityEngine.SceneManagement
-{
-	// Only imported by the scripts; this type makes the namespace exist.
-	internal static class Imported { }
-}
