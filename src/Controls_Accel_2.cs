@@ -39,13 +39,12 @@ public class Controls_Accel_2 : MonoBehaviour
     }
     public virtual void  Update()
     {
-        bool buttonsEnabled = true;
         if (Input.touchCount > 0)
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch t = Input.GetTouch(i);
-                if (leftbutton.HitTest(t.position) && (leftbutton.enabled == buttonsEnabled))
+                if (leftbutton.HitTest(t.position) && leftbutton.enabled)
                 {
                     if (t.phase == TouchPhase.Began)
                     {
@@ -81,7 +80,7 @@ public class Controls_Accel_2 : MonoBehaviour
                 }
                 else
                 {
-                    if (rightbutton.HitTest(t.position) && (rightbutton.enabled == buttonsEnabled))
+                    if (rightbutton.HitTest(t.position) && rightbutton.enabled)
                     {
                         if (t.phase == TouchPhase.Began)
                         {

@@ -44,13 +44,12 @@ public class Controls_Accel_3 : MonoBehaviour
     }
     public virtual void  Update()
     {
-        bool buttonsEnabled = true;
         if (Input.touchCount > 0)
         {
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Touch t = Input.GetTouch(i);
-                if (leftbutton.HitTest(t.position) && (leftbutton.enabled == buttonsEnabled))
+                if (leftbutton.HitTest(t.position) && leftbutton.enabled)
                 {
                     if (t.phase == TouchPhase.Began)
                     {

@@ -398,7 +398,6 @@ public class GamePlay : MonoBehaviour {
  	} 
 
  	public void  onCameraShakeComplete (){ 
- 		bool screenShakeY = true; 
  		Hashtable args = new Hashtable(); 
  		args.Add("x",0.07f); 
  		args.Add("y",0.1f); 
@@ -407,7 +406,6 @@ public class GamePlay : MonoBehaviour {
  	} 
 
  	public void  shakeCameraY (){ 
- 		bool screenShakeY = true; 
  		Hashtable args = new Hashtable(); 
  		args.Add("x",0f); 
  		args.Add("y",0.12f); 
@@ -416,7 +414,6 @@ public class GamePlay : MonoBehaviour {
  	} 
 
  	public void  Update (){ 
- 		bool overridedOpponents = true; 
  		if (isPaused == 0){ 
  			 if (MobileControls == false){ 
  				 inputVertical = Input.GetAxis("Vertical"); 
@@ -571,7 +568,7 @@ public class GamePlay : MonoBehaviour {
  			 if ((carSound as AudioSource).isPlaying == false && gameOver == 0){ 
  				 (carSound as AudioSource).Play (); 
  			} 
- 			 if (shakeFlag == overridedOpponents){ 
+ 			 if (shakeFlag){ 
  				shakeCameraY (); 
  				shakeFlag = false; 
  			} 
@@ -700,12 +697,11 @@ public class GamePlay : MonoBehaviour {
 
  	public void  displayContinueOptions (){ 
  		
-		bool coinIncluded = true; 
  		string lname = null; 
  		int lscore = 0; 
  		Texture lphoto = null; 
  		alertLabel.setString("Watch A Video To Continue?"); 
- 		if (FacebookInterface.isLoggedIn == coinIncluded){ 
+ 		if (FacebookInterface.isLoggedIn){ 
  			lname = FacebookInterface.names[0]; 
  			lscore = FacebookInterface.scores[0]; 
  			lphoto = FacebookInterface.photos[0]; 
@@ -954,7 +950,6 @@ public class GamePlay : MonoBehaviour {
  	} 
 
  	public void  movePlayer (){ 
- 		bool overridedOpponents = true; 
  		float speedThres = Time.deltaTime * 5; 
  		float xScaler = horSpeedMultiplier*inputHorizontal*handlingSelected/100*0.5f; 
  		if (inputHorizontal > - 0.2f && inputHorizontal < 0.2f){ 
@@ -1048,7 +1043,7 @@ public class GamePlay : MonoBehaviour {
  			 player.blinkCount = 1; 
  		} 
  		 if (player.blinkCount != 0){ 
- 			 if (((int)(Time.time*250)) % 2 == 0 && player.body.gameObject.active == overridedOpponents){ 
+ 			 if (((int)(Time.time*250)) % 2 == 0 && player.body.gameObject.active){ 
  				 player.body.gameObject.active = false; 
  			} 
  			 if (((int)(Time.time*250)) % 2 == 1 && player.body.gameObject.active == false){ 
@@ -1066,7 +1061,6 @@ public class GamePlay : MonoBehaviour {
  		} } 
 
  	public void  moveOpponents (){ 
- 		bool overrideds = true; 
  		AKCollider mCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 4), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 0.55f, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.5f)); 
  		AKCollider frontMCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 0.9f, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.9f)); 
  		AKCollider mBackCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z - (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 2), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * (1.1f + speed), (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.35f)); 
@@ -1131,7 +1125,7 @@ public class GamePlay : MonoBehaviour {
  				opponents[i].speed = opponents[i].speed - 0.001f; 
  			} 
  			 if (opponents[i].blinkCount != 0){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && opponents[i].body.gameObject.active == overrideds){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && opponents[i].body.gameObject.active){ 
  					opponents[i].body.gameObject.active = false; 
  				} 
  				 if (((int)(Time.time*250)) % 2 == 1 && opponents[i].body.gameObject.active == false){ 
@@ -1145,16 +1139,16 @@ public class GamePlay : MonoBehaviour {
  					opponents[i].speed = opponents[i].speed - 0.001f; 
  				} 
  			} 
- 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled == overrideds)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active == overrideds)){ 
+ 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled)){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active)){ 
  					(((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active = false; 
  				} 
  				 if (((int)(Time.time*250)) % 2 == 1 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active == false)){ 
  					(((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active = true; 
  				} 
  			} 
- 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled == overrideds)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active == overrideds)){ 
+ 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled)){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active)){ 
  					(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active = false; 
  				} 
  				 if (((int)(Time.time*250)) % 2 == 1 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active == false)){ 

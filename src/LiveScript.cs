@@ -9,8 +9,7 @@ public class LiveScript : MonoBehaviour
 
 	public void Awake()
 	{
-		bool flag = true;
-		if (LiveScript.isCreated == flag)
+		if (LiveScript.isCreated)
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}

@@ -56,9 +56,8 @@ public class RollOn : MonoBehaviour
 
 	public void Start()
 	{
-		bool flag = true;
 		this.rollFlag = false;
-		if (this.debugFlag == flag)
+		if (this.debugFlag)
 		{
 			UnityEngine.Object.Instantiate(this.explosion, new Vector3(0f, 0f, -10f), Quaternion.identity);
 		}
@@ -110,8 +109,7 @@ public class RollOn : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
-		if (this.rollFlag == flag)
+		if (this.rollFlag)
 		{
 			this.xOfArrow = base.transform.position.x;
 			this.xOfArrow += this.speedX * (Time.deltaTime * 60f);
@@ -149,7 +147,7 @@ public class RollOn : MonoBehaviour
 				this.B = (this.x1 * this.x1 * (this.y2 - this.y3) - this.y1 * (this.x2 * this.x2 - this.x3 * this.x3) + (this.x2 * this.x2 * this.y3 - this.y2 * this.x3 * this.x3)) / this.Coef;
 				this.C = (this.x1 * this.x1 * (this.x2 * this.y3 - this.y2 * this.x3) - this.x1 * (this.x2 * this.x2 * this.y3 - this.y2 * this.x3 * this.x3) + this.y1 * (this.x2 * this.x2 * this.x3 - this.x2 * this.x3 * this.x3)) / this.Coef;
 			}
-			if (this.debugFlag == flag)
+			if (this.debugFlag)
 			{
 				MonoBehaviour.print(num);
 			}

@@ -125,19 +125,18 @@ public class ThemeSelection : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool traceFlag = true;
 		 
 		checkNavigationButtons();
 		if ((buyThemeFlag == 1) && !alertGroup.gameObject.active)
 		{
 			showAlert();
 		}
-		if ((buyThemeFlag == 0) && (alertGroup.gameObject.active == traceFlag))
+		if ((buyThemeFlag == 0) && alertGroup.gameObject.active)
 		{
 			alertGroup.gameObject.active = false;
 			alertLabel.setActive(false);
 		}
-		if ((buyThemeFlag == 2) && (alertGroup.gameObject.active == traceFlag))
+		if ((buyThemeFlag == 2) && alertGroup.gameObject.active)
 		{
 			alertGroup.gameObject.active = false;
 			alertLabel.setActive(false);

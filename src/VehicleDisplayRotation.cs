@@ -651,7 +651,6 @@ public class VehicleDisplayRotation : MonoBehaviour
 	}
 	
 	public void checkFacebookCar () {
-		bool cond = true;
 		if(currentlyDisplayedCar == 2)
 		{
 			Vector3 featuresPosition;
@@ -666,7 +665,7 @@ public class VehicleDisplayRotation : MonoBehaviour
 				lockGroup.gameObject.active = true;
 				vehiclePriceLabel.setActive(false);
 			}
-			else if(FacebookInterface.isLoggedIn == cond && lockGroup.gameObject.active == cond)
+			else if(FacebookInterface.isLoggedIn && lockGroup.gameObject.active)
 			{
 				featuresPosition = featuresGroup.position;
 				featuresPosition.y = 0;

@@ -633,7 +633,6 @@ public class VehicleDisplayRotation1 : MonoBehaviour
 
     public virtual void checkFacebookCar()
     {
-        bool flag = true;
         if (VehicleDisplayRotation1.currentlyDisplayedCar == 2)
         {
             print(this.lockGroup.gameObject.active);
@@ -650,7 +649,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 this.lockGroup.gameObject.active = true;
                 this.vehiclePriceLabel.setActive(false);
             }
-            else if (FacebookInterface.isLoggedIn == flag && this.lockGroup.gameObject.active == flag)
+            else if (FacebookInterface.isLoggedIn && this.lockGroup.gameObject.active)
             {
                 print("bbbbbbbbbbbbbbbbbbbbbb");
                 j = 0;

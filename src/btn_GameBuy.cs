@@ -8,7 +8,6 @@ public class btn_GameBuy : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool flag1 = true;
 		if(GamePlay.isPaused == 3)
 		{
 			if(GetComponent<GUITexture>().enabled == false)
@@ -18,7 +17,7 @@ public class btn_GameBuy : MonoBehaviour {
 		}
 		if(GamePlay.isPaused == 1)
 		{
-			if(GetComponent<GUITexture>().enabled == flag1)
+			if(GetComponent<GUITexture>().enabled)
 			{
 				GetComponent<GUITexture>().enabled = false;
 			}

@@ -8,10 +8,9 @@ public class btn_GameContinue : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool flag1 = true;
 		if(GamePlay.isPaused == 3)
 		{
-			if(GetComponent<GUITexture>().enabled == flag1)
+			if(GetComponent<GUITexture>().enabled)
 			{
 				GetComponent<GUITexture>().enabled = false;
 			}

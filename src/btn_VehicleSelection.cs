@@ -57,7 +57,6 @@ public class btn_VehicleSelection : MonoBehaviour
 
 	public void Update()
 	{
-		bool flag = true;
 		if (this.btnType == 1)
 		{
 			if (VehicleDisplayRotation.currentSelectedItem == this.btnNumber && base.GetComponent<GUITexture>().texture != this.glowTexture)
@@ -73,17 +72,17 @@ public class btn_VehicleSelection : MonoBehaviour
 		{
 			if (VehicleDisplayRotation.currentSelectedItem == this.btnType && !base.GetComponent<GUITexture>().enabled)
 			{
-				base.GetComponent<GUITexture>().enabled = flag;
+				base.GetComponent<GUITexture>().enabled = true;
 			}
-			if (VehicleDisplayRotation.currentSelectedItem != this.btnType && base.GetComponent<GUITexture>().enabled == flag)
+			if (VehicleDisplayRotation.currentSelectedItem != this.btnType && base.GetComponent<GUITexture>().enabled)
 			{
 				base.GetComponent<GUITexture>().enabled = false;
 			}
-			if (VehicleDisplayRotation.currentSelectedItem == 2 && ((VehicleTextureLinks)VehicleDisplayRotation.currentUpperTransform.GetComponent(typeof(VehicleTextureLinks))).targetTexture == this.btnNumber && base.GetComponent<GUITexture>().enabled == flag)
+			if (VehicleDisplayRotation.currentSelectedItem == 2 && ((VehicleTextureLinks)VehicleDisplayRotation.currentUpperTransform.GetComponent(typeof(VehicleTextureLinks))).targetTexture == this.btnNumber && base.GetComponent<GUITexture>().enabled)
 			{
 				VehicleDisplayRotation.colourBorderPosition = new Vector2(base.GetComponent<GUITexture>().pixelInset.x, base.GetComponent<GUITexture>().pixelInset.y);
 			}
-			if (VehicleDisplayRotation.currentSelectedItem == 3 && ((VehicleTextureLinks)VehicleDisplayRotation.currentUpperTransform.GetComponent(typeof(VehicleTextureLinks))).targetTyre == this.btnNumber && base.GetComponent<GUITexture>().enabled == flag)
+			if (VehicleDisplayRotation.currentSelectedItem == 3 && ((VehicleTextureLinks)VehicleDisplayRotation.currentUpperTransform.GetComponent(typeof(VehicleTextureLinks))).targetTyre == this.btnNumber && base.GetComponent<GUITexture>().enabled)
 			{
 				VehicleDisplayRotation.colourBorderPosition = new Vector2(base.GetComponent<GUITexture>().pixelInset.x, base.GetComponent<GUITexture>().pixelInset.y);
 			}
@@ -91,7 +90,7 @@ public class btn_VehicleSelection : MonoBehaviour
 			{
 				if (!VehicleDisplayRotation.featuresVisible)
 				{
-					if (this.priceLabel.active == flag)
+					if (this.priceLabel.active)
 					{
 						this.priceLabel.setActive(false);
 					}
@@ -100,13 +99,13 @@ public class btn_VehicleSelection : MonoBehaviour
 				{
 					if (this.btnType == 2 || this.btnType == 3)
 					{
-						if (base.GetComponent<GUITexture>().enabled == flag && base.GetComponent<GUITexture>().texture == this.glowTexture && !this.priceLabel.active)
+						if (base.GetComponent<GUITexture>().enabled && base.GetComponent<GUITexture>().texture == this.glowTexture && !this.priceLabel.active)
 						{
 							this.priceLabel.setActive(true);
 						}
 						if (base.GetComponent<GUITexture>().enabled == false || base.GetComponent<GUITexture>().texture == this.normalTexture)
 						{
-							if (this.priceLabel.active == flag)
+							if (this.priceLabel.active)
 							{
 								this.priceLabel.setActive(false);
 							}
@@ -114,11 +113,11 @@ public class btn_VehicleSelection : MonoBehaviour
 					}
 					if (this.btnType == 4)
 					{
-						if (base.GetComponent<GUITexture>().enabled == flag && base.GetComponent<GUITexture>().texture != this.glowTexture && !this.priceLabel.active)
+						if (base.GetComponent<GUITexture>().enabled && base.GetComponent<GUITexture>().texture != this.glowTexture && !this.priceLabel.active)
 						{
 							this.priceLabel.setActive(true);
 						}
-						if (!base.GetComponent<GUITexture>().enabled && this.priceLabel.active == flag)
+						if (!base.GetComponent<GUITexture>().enabled && this.priceLabel.active)
 						{
 							this.priceLabel.setActive(false);
 						}
