@@ -46,7 +46,7 @@ public class AdjustGUI : MonoBehaviour
 			offset = this.TextArray1[i].pixelOffset;
 			offset.y = this.TextArray1[i].pixelOffset.y * this.hmult;
 			this.TextArray1[i].pixelOffset = offset;
-			if (!(this.wmult < 1.5f))
+			if (this.wmult >= 1.5f)
 			{
 				this.TextArray1[i].font = this.BigFont1;
 			}
@@ -60,7 +60,7 @@ public class AdjustGUI : MonoBehaviour
 			offset = this.TextArray2[i].pixelOffset;
 			offset.y = this.TextArray2[i].pixelOffset.y * this.hmult;
 			this.TextArray2[i].pixelOffset = offset;
-			if (!(this.wmult < 1.5f))
+			if (this.wmult >= 1.5f)
 			{
 				this.TextArray2[i].font = this.BigFont2;
 			}

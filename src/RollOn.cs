@@ -119,11 +119,11 @@ public class RollOn : MonoBehaviour
 			float num = 1f - (this.yOfArrow + 5f) / 7f;
 			this.shadow.localScale = new Vector3(num, num, num);
 			this.body.Rotate(base.transform.rotation.x, base.transform.rotation.y, base.transform.rotation.z - (base.transform.position.x - this.prevPosition.x) * 35f);
-			if (!(base.transform.position.y <= -5f + this.body.GetComponent<Renderer>().bounds.size.y / 2f) && this.isInAir == 0)
+			if (base.transform.position.y > -5f + this.body.GetComponent<Renderer>().bounds.size.y / 2f && this.isInAir == 0)
 			{
 				this.isInAir = 1;
 			}
-			if (!(base.transform.position.y >= -5f + this.body.GetComponent<Renderer>().bounds.size.y / 2f) && this.isInAir == 1)
+			if (base.transform.position.y < -5f + this.body.GetComponent<Renderer>().bounds.size.y / 2f && this.isInAir == 1)
 			{
 				this.isInAir = 0;
 				this.bounceCount++;

@@ -126,10 +126,10 @@ public class Shop : MonoBehaviour {
 		while (frame > 0) 
 		{
 			Vector2 newpos = new Vector2(image.GetComponent<GUITexture>().pixelInset.x + smalldx*frame, image.GetComponent<GUITexture>().pixelInset.y + smalldy*frame);
-			if ( dirX == 1 && !(newpos.x<=endpos.x) ) newpos.x=endpos.x;
-			if ( dirX == -1 && !(newpos.x>=endpos.x) ) newpos.x=endpos.x;
-			if ( dirY == 1 && !(newpos.y<=endpos.y) ) newpos.y=endpos.y;
-			if ( dirY == -1 && !(newpos.y>=endpos.y) ) newpos.y=endpos.y;
+			if ( dirX == 1 && newpos.x>endpos.x ) newpos.x=endpos.x;
+			if ( dirX == -1 && newpos.x<endpos.x ) newpos.x=endpos.x;
+			if ( dirY == 1 && newpos.y>endpos.y ) newpos.y=endpos.y;
+			if ( dirY == -1 && newpos.y<endpos.y ) newpos.y=endpos.y;
 			
 			image.GetComponent<GUITexture>().pixelInset = new Rect(newpos.x,newpos.y,image.GetComponent<GUITexture>().pixelInset.width,image.GetComponent<GUITexture>().pixelInset.height);
 			yield return null;

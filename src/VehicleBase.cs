@@ -17,11 +17,11 @@ public class VehicleBase : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (!(speed <= 0))
+		if (speed > 0)
 		{
 			speed = Mathf.Max(speed - 0.01f, 0);
 		}
-		if (!(speed >= 0))
+		if (speed < 0)
 		{
 			speed = Mathf.Min(speed + 0.01f, 0);
 		}
@@ -40,11 +40,11 @@ public class VehicleBase : MonoBehaviour
 		Vector3 point = 
 		(Vector3)new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		speed = (prevPoint.x - point.x) / 5;
-		if (!(speed <= 5))
+		if (speed > 5)
 		{
 			speed = 5;
 		}
-		if (!(speed >= -5))
+		if (speed < -5)
 		{
 			speed = -5;
 		}

@@ -287,11 +287,11 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         VehicleDisplayRotation1.upgradePrice[1] = (int) (((this.speedSelected - this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
         VehicleDisplayRotation1.upgradePrice[2] = (int) (((this.handlingSelected - this.handlingPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
         VehicleDisplayRotation1.upgradePrice[3] = (int) (((this.breakSelected - this.breakPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
-        if (!(this.speedSelected < this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+        if (this.speedSelected >= this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar])
             VehicleDisplayRotation1.upgradePrice[1] = -1;
-        if (!(this.handlingSelected < this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+        if (this.handlingSelected >= this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar])
             VehicleDisplayRotation1.upgradePrice[2] = -1;
-        if (!(this.breakSelected < this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+        if (this.breakSelected >= this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar])
             VehicleDisplayRotation1.upgradePrice[3] = -1;
         MusicPlayingScipt.targetMusicFlag = "menu";
     }
@@ -430,11 +430,11 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             VehicleDisplayRotation1.upgradePrice[1] = (int) (((this.speedSelected - this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
             VehicleDisplayRotation1.upgradePrice[2] = (int) (((this.handlingSelected - this.handlingPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
             VehicleDisplayRotation1.upgradePrice[3] = (int) (((this.breakSelected - this.breakPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
-            if (!(this.speedSelected < this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+            if (this.speedSelected >= this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                 VehicleDisplayRotation1.upgradePrice[1] = -1;
-            if (!(this.handlingSelected < this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+            if (this.handlingSelected >= this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                 VehicleDisplayRotation1.upgradePrice[2] = -1;
-            if (!(this.breakSelected < this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+            if (this.breakSelected >= this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                 VehicleDisplayRotation1.upgradePrice[3] = -1;
             float num8 = (float) (this.speedWidth * this.speedSelected / 100);
             Rect rect9 = this.speedBar.pixelInset;
@@ -596,11 +596,11 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 VehicleDisplayRotation1.upgradePrice[1] = (int) (((this.speedSelected - this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
                 VehicleDisplayRotation1.upgradePrice[2] = (int) (((this.handlingSelected - this.handlingPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
                 VehicleDisplayRotation1.upgradePrice[3] = (int) (((this.breakSelected - this.breakPercent[VehicleDisplayRotation1.targetDisplayedCar]) / 5 + 1) * 500);
-                if (!(this.speedSelected < this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+                if (this.speedSelected >= this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                     VehicleDisplayRotation1.upgradePrice[1] = -1;
-                if (!(this.handlingSelected < this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+                if (this.handlingSelected >= this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                     VehicleDisplayRotation1.upgradePrice[2] = -1;
-                if (!(this.breakSelected < this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar]))
+                if (this.breakSelected >= this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                     VehicleDisplayRotation1.upgradePrice[3] = -1;
                 float num18 = (float) (this.speedWidth * this.speedSelected / 100);
                 Rect rect21 = this.speedBar.pixelInset;
@@ -815,9 +815,9 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         Vector3 mousePos = new Vector2(Input.mousePosition.x,
                                       Input.mousePosition.y);
         this.speed = (prevPoint.x - mousePos.x) / 5f;
-        if (!(this.speed <= 5))
+        if (this.speed > 5)
             this.speed = 5;
-        if (!(this.speed >= -5))
+        if (this.speed < -5)
             this.speed = -5;
         this.transform.Rotate(0, this.speed, 0);
         SmoothFollowCopy.zCor -= (prevPoint.y - mousePos.y)/20f;
