@@ -22,7 +22,7 @@ public class AKButton : MonoBehaviour
 		this.position = pos;
 		this.self = (Transform)UnityEngine.Object.Instantiate(prefab, new Vector3(0f, 0f, 0f), Quaternion.identity);
 		this.self.GetComponent<GUITexture>().texture = this.normalTexture;
-		this.self.GetComponent<GUITexture>().pixelInset = new Rect(-(float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x / 2f + this.position.x, -(float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y / 2f + this.position.y, (float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x, (float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y);
+		this.self.GetComponent<GUITexture>().pixelInset = new Rect(-(float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x / 2f + this.position.x, -(float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y / 2f + this.position.y, this.self.GetComponent<GUITexture>().texture.width * this.scale.x, this.self.GetComponent<GUITexture>().texture.height * this.scale.y);
 	}
 
 	public void setNormal()
@@ -56,7 +56,7 @@ public class AKButton : MonoBehaviour
 	public void setScale(Vector2 scl)
 	{
 		this.scale = scl;
-		this.self.GetComponent<GUITexture>().pixelInset = new Rect(-(float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x / 2f + this.position.x, -(float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y / 2f + this.position.y, (float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x, (float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y);
+		this.self.GetComponent<GUITexture>().pixelInset = new Rect(-(float)this.self.GetComponent<GUITexture>().texture.width * this.scale.x / 2f + this.position.x, -(float)this.self.GetComponent<GUITexture>().texture.height * this.scale.y / 2f + this.position.y, this.self.GetComponent<GUITexture>().texture.width * this.scale.x, this.self.GetComponent<GUITexture>().texture.height * this.scale.y);
 	}
 
 	public Vector2 getScale()

@@ -224,48 +224,48 @@ public class GamePlay : MonoBehaviour {
  		road_222 = Instantiate(roadPrefab, new Vector3(0, -5, 02), Quaternion.identity) as Transform; 
  		road_222.position = new Vector3(road_111.position.x, road_111.position.y, road_111.position.z + road_111.GetComponent<Collider>().bounds.size.z - speed); 
  		player.body = Instantiate(plrVehiclePrefab[(selectedVehicle - 1)], new Vector3(0, 0, 3), Quaternion.identity) as Transform; 
- 		((((Links)player.body.GetComponent(typeof(Links))) as Links).rightIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 		((((Links)player.body.GetComponent(typeof(Links))) as Links).leftIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 		((((Links)player.body.GetComponent(typeof(Links))) as Links).taleLights as Transform).GetComponent<Renderer>().enabled = false; 
+ 		((Links)player.body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled = false; 
+ 		((Links)player.body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled = false; 
+ 		((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = false; 
  		((Links)player.body.GetComponent(typeof(Links))).targetTexture = selectedColour; 
  		((Links)player.body.GetComponent(typeof(Links))).targetTyre = selectedTyre; 
- 		player.body.position = new Vector3(0, road_111.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y*0, player.body.position.z); 
+ 		player.body.position = new Vector3(0, road_111.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y*0, player.body.position.z); 
  		GameObject opponents_pivot = new GameObject("Opponents"); 
  		GameObject trees_pivot = new GameObject("Trees"); 
  		GameObject labels_pivot = new GameObject("Labels"); 
 	 
  		for (int i = 0; i < opponents.Length; i++) { 
  			opponents[i].body = Instantiate(oppVehiclePrefab[Random.Range(0, 13)], new Vector3(0, -3, -10), Quaternion.identity) as Transform; 
- 			(opponents[i].body as Transform).parent = opponents_pivot.transform; 
+ 			opponents[i].body.parent = opponents_pivot.transform; 
  			opponents[i].blinkCount = 0; 
- 			((((Links)opponents[i].body.GetComponent(typeof(Links))) as Links).rightIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 			((((Links)opponents[i].body.GetComponent(typeof(Links))) as Links).leftIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 			((((Links)opponents[i].body.GetComponent(typeof(Links))) as Links).taleLights as Transform).GetComponent<Renderer>().enabled = false; 
+ 			((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled = false; 
+ 			((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled = false; 
+ 			((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = false; 
  		} 
 
  		for (int i = 0; i < treeItems.Length; i++) { 
  			treeItems[i] = Instantiate(treePrefab[i / 60], new Vector3(0, 0, -50), Quaternion.identity) as Transform; 
- 			(treeItems[i] as Transform).tag = "0"; 
- 			(treeItems[i] as Transform).transform.parent = trees_pivot.transform; 
- 			(treeItems[i] as Transform).gameObject.active = false; 
+ 			treeItems[i].tag = "0"; 
+ 			treeItems[i].transform.parent = trees_pivot.transform; 
+ 			treeItems[i].gameObject.active = false; 
  		} 
  		int value = 15; 
  		for (int n = 0; n < value; n++) { 
 
  			for (int i = 0; i < treeItems.Length; i++) { 
- 				if (((Transform)treeItems[i]).tag == "0") { 
- 					treeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(treeItems[i] as Transform).tag = "1"; 
- 					(treeItems[i] as Transform).gameObject.active = true; 
+ 				if (treeItems[i].tag == "0") { 
+ 					treeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[i].GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					treeItems[i].tag = "1"; 
+ 					treeItems[i].gameObject.active = true; 
  					break; 
  				} 
  			} 
  			for (int i = 0; i < treeItems.Length; i++) { 
- 				if (((Transform)treeItems[i]).tag == "0") { 
- 					treeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n);
+ 				if (treeItems[i].tag == "0") { 
+ 					treeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[i].GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n);
 	 
- 					(treeItems[i] as Transform).tag = "1"; 
- 					(treeItems[i] as Transform).gameObject.active = true; 
+ 					treeItems[i].tag = "1"; 
+ 					treeItems[i].gameObject.active = true; 
  					break; 
  				} 
  			} 
@@ -273,23 +273,23 @@ public class GamePlay : MonoBehaviour {
 
  		for (int i = 0; i < farTreeItems.Length; i++) { 
  			farTreeItems[i] = Instantiate(treePrefab[Random.Range(5, 10)], new Vector3(0, 0, -50), Quaternion.identity) as Transform; 
- 			(farTreeItems[i] as Transform).tag = "0"; 
- 			(farTreeItems[i] as Transform).transform.parent = trees_pivot.transform; 
+ 			farTreeItems[i].tag = "0"; 
+ 			farTreeItems[i].transform.parent = trees_pivot.transform; 
  		} 
  		value = 15; 
  		for (int n = 0; n < value; n++) { 
  			for (int i = 0; i < farTreeItems.Length; i++) { 
- 				if (((Transform)farTreeItems[i]).tag == "0") { 
- 					farTreeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 10)), road_111.position.y, road_111.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(farTreeItems[i] as Transform).tag = "1"; 
+ 				if (farTreeItems[i].tag == "0") { 
+ 					farTreeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 10)), road_111.position.y, road_111.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					farTreeItems[i].tag = "1"; 
  					break; 
  				} 
  			} 
 
  			for (int i = 0; i < farTreeItems.Length; i++) { 
- 				if (((Transform)farTreeItems[i]).tag == "0") { 
- 					farTreeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 10)), road_111.position.y, road_111.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(farTreeItems[i] as Transform).tag = "1"; 
+ 				if (farTreeItems[i].tag == "0") { 
+ 					farTreeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 10)), road_111.position.y, road_111.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					farTreeItems[i].tag = "1"; 
  					break; 
  				} 
  			} 
@@ -298,18 +298,18 @@ public class GamePlay : MonoBehaviour {
  		value = 15; 
  		for (int n = 0; n < value; n++) { 
  			for (int i = 0; i < treeItems.Length; i++) { 
- 				if (((Transform)treeItems[i]).tag == "0") { 
- 					treeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(treeItems[i] as Transform).tag = "1"; 
- 					(treeItems[i] as Transform).gameObject.active = true; 
+ 				if (treeItems[i].tag == "0") { 
+ 					treeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[i].GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					treeItems[i].tag = "1"; 
+ 					treeItems[i].gameObject.active = true; 
  					break; 
  				} 
  			} 
  			for (int i = 0; i < treeItems.Length; i++) { 
- 				if (((Transform)treeItems[i]).tag == "0") { 
- 					treeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(treeItems[i] as Transform).tag = "1"; 
- 					(treeItems[i] as Transform).gameObject.active = true; 
+ 				if (treeItems[i].tag == "0") { 
+ 					treeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[i].GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					treeItems[i].tag = "1"; 
+ 					treeItems[i].gameObject.active = true; 
  					break; 
  				} 
  			} 
@@ -318,36 +318,36 @@ public class GamePlay : MonoBehaviour {
  		value = 15; 
  		for (int n = 0; n < value; n++) { 
  			for (int i = 0; i < farTreeItems.Length; i++) { 
- 				if (((Transform)farTreeItems[i]).tag == "0") { 
- 					farTreeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(farTreeItems[i] as Transform).tag = "1"; 
+ 				if (farTreeItems[i].tag == "0") { 
+ 					farTreeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					farTreeItems[i].tag = "1"; 
  					break; 
  				} 
  			} 
 
  			for (int i = 0; i < farTreeItems.Length; i++) { 
- 				if (((Transform)farTreeItems[i]).tag == "0") { 
- 					farTreeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 					(farTreeItems[i] as Transform).tag = "1"; 
+ 				if (farTreeItems[i].tag == "0") { 
+ 					farTreeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 					farTreeItems[i].tag = "1"; 
  					break; 
  				} 
  			} 
  		} 
  		fontSize = 24*Screen.height/640; 
  		float margin = fontSize*1.3f; 
- 		scoreLabel = new AKLabel(labelPrefab, new Vector3(((scoreBoard.GetChild(0) as Transform).GetComponent<GUITexture>().pixelInset.x + (((scoreBoard.GetChild(0) as Transform).GetComponent<GUITexture>().pixelInset.width / 2)) - Screen.width / 2f), (((scoreBoard.GetChild(0) as Transform).GetComponent<GUITexture>().pixelInset.y - ((scoreBoard.GetChild(0) as Transform).GetComponent<GUITexture>().pixelInset.height * 0.03f) - Screen.height / 2f)), 3), "0", margin); 
+ 		scoreLabel = new AKLabel(labelPrefab, new Vector3((scoreBoard.GetChild(0).GetComponent<GUITexture>().pixelInset.x + ((scoreBoard.GetChild(0).GetComponent<GUITexture>().pixelInset.width / 2)) - Screen.width / 2f), ((scoreBoard.GetChild(0).GetComponent<GUITexture>().pixelInset.y - (scoreBoard.GetChild(0).GetComponent<GUITexture>().pixelInset.height * 0.03f) - Screen.height / 2f)), 3), "0", margin); 
  		scoreLabel.setAnchor(TextAnchor.UpperCenter); 
  		scoreLabel.setAlignment(TextAlignment.Left); 
- 		alertLabel = new AKLabel(labelPrefab, new Vector3(((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.x + (((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.width) / 2) - Screen.width / 2f), (((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.y + (((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.height) / 2) - margin * 1) - Screen.height / 2f), 10), "Use Life Keys To Continue..?", margin); 
+ 		alertLabel = new AKLabel(labelPrefab, new Vector3((keysAlert.GetComponent<GUITexture>().pixelInset.x + ((keysAlert.GetComponent<GUITexture>().pixelInset.width) / 2) - Screen.width / 2f), ((keysAlert.GetComponent<GUITexture>().pixelInset.y + ((keysAlert.GetComponent<GUITexture>().pixelInset.height) / 2) - margin * 1) - Screen.height / 2f), 10), "Use Life Keys To Continue..?", margin); 
  		alertLabel.setAnchor(TextAnchor.MiddleCenter); 
  		alertLabel.setAlignment(TextAlignment.Center); 
  		alertLabel.self.parent = keysAlert; 
- 		keysCountLabel = new AKLabel(labelPrefab, new Vector3(((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.x + ((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.width) * 0.2f - Screen.width / 2f), ((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.y + ((keysAlert as Transform).GetComponent<GUITexture>().pixelInset.height) * 0.87f - Screen.height / 2f), 10), "345", fontSize); 
+ 		keysCountLabel = new AKLabel(labelPrefab, new Vector3((keysAlert.GetComponent<GUITexture>().pixelInset.x + (keysAlert.GetComponent<GUITexture>().pixelInset.width) * 0.2f - Screen.width / 2f), (keysAlert.GetComponent<GUITexture>().pixelInset.y + (keysAlert.GetComponent<GUITexture>().pixelInset.height) * 0.87f - Screen.height / 2f), 10), "345", fontSize); 
  		keysCountLabel.setAnchor(TextAnchor.MiddleCenter); 
  		keysCountLabel.setAlignment(TextAlignment.Center); 
  		keysCountLabel.self.parent = keysAlert; 
  		keysCountLabel.setActive(false); 
- 		keysRequiredLabel = new AKLabel(labelPrefab, new Vector3(((keysButton as Transform).GetComponent<GUITexture>().pixelInset.x + ((keysButton as Transform).GetComponent<GUITexture>().pixelInset.width) * 0.1f - Screen.width / 2f), ((keysButton as Transform).GetComponent<GUITexture>().pixelInset.y + ((keysButton as Transform).GetComponent<GUITexture>().pixelInset.height) * 0.3f - Screen.height / 2f), 14), "45", fontSize); 
+ 		keysRequiredLabel = new AKLabel(labelPrefab, new Vector3((keysButton.GetComponent<GUITexture>().pixelInset.x + (keysButton.GetComponent<GUITexture>().pixelInset.width) * 0.1f - Screen.width / 2f), (keysButton.GetComponent<GUITexture>().pixelInset.y + (keysButton.GetComponent<GUITexture>().pixelInset.height) * 0.3f - Screen.height / 2f), 14), "45", fontSize); 
  		keysRequiredLabel.setAnchor(TextAnchor.LowerLeft); 
  		keysRequiredLabel.setAlignment(TextAlignment.Center); 
  		keysRequiredLabel.self.parent = keysAlert; 
@@ -371,22 +371,22 @@ public class GamePlay : MonoBehaviour {
 
  		float backupMusic = GetComponent<AudioSource>().volume; 
  		carSound = gameObject.AddComponent (typeof(AudioSource)) as AudioSource; 
- 		(carSound as AudioSource).loop = true; 
- 		(carSound as AudioSource).playOnAwake = true; 
- 		(carSound as AudioSource).clip = carEffect; 
- 		(carSound as AudioSource).volume = 0; 
- 		(carSound as AudioSource).pitch = 1.0f; 
- 		if ((carSound as AudioSource).isPlaying == false){ 
- 			 (carSound as AudioSource).Play (); 
+ 		carSound.loop = true; 
+ 		carSound.playOnAwake = true; 
+ 		carSound.clip = carEffect; 
+ 		carSound.volume = 0; 
+ 		carSound.pitch = 1.0f; 
+ 		if (carSound.isPlaying == false){ 
+ 			 carSound.Play (); 
  		} 
  		backgroungMusic = gameObject.AddComponent (typeof(AudioSource)) as AudioSource; 
- 		(backgroungMusic as AudioSource).loop = true; 
- 		(backgroungMusic as AudioSource).playOnAwake = true; 
- 		(backgroungMusic as AudioSource).clip = bgMusic; 
- 		(backgroungMusic as AudioSource).volume = backupMusic*1.0f; 
- 		(backgroungMusic as AudioSource).pitch = 1.0f; 
-	 	if ((backgroungMusic as AudioSource).isPlaying == false && PlayerPrefs.GetInt("option3") == 1){ 
- 			 (backgroungMusic as AudioSource).Play (); 
+ 		backgroungMusic.loop = true; 
+ 		backgroungMusic.playOnAwake = true; 
+ 		backgroungMusic.clip = bgMusic; 
+ 		backgroungMusic.volume = backupMusic*1.0f; 
+ 		backgroungMusic.pitch = 1.0f; 
+	 	if (backgroungMusic.isPlaying == false && PlayerPrefs.GetInt("option3") == 1){ 
+ 			 backgroungMusic.Play (); 
  		} 
  	} 
 
@@ -512,7 +512,7 @@ public class GamePlay : MonoBehaviour {
  					speed = maxVelocity; 
  				} 
  				prevInput = 1; 
- 				(((Links)player.body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = false; 
+ 				((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = false; 
  			} 
  			 else if (gameOver == 0){ 
  				 if (rideFlag == - 1){ 
@@ -528,7 +528,7 @@ public class GamePlay : MonoBehaviour {
  						speed = 0; 
  					} 
  					prevInput = - 1; 
- 					(((Links)player.body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = true; 
+ 					((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = true; 
  				} 
  				 else if (rideFlag == 0){ 
  					targetRotationX = 2.5f; 
@@ -541,7 +541,7 @@ public class GamePlay : MonoBehaviour {
  						speed = 0; 
  					} 
  					prevInput = 0; 
- 					(((Links)player.body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = false; 
+ 					((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = false; 
  				} 
  			} 
  			actualCurrSpeed = minVelocity + speed; 
@@ -562,11 +562,11 @@ public class GamePlay : MonoBehaviour {
  				totalseconds = (int)Mathf.Floor(Time.time); 
  				closeOvertakeDelay = closeOvertakeDelay + 1; 
  			} 
- 			 if ((backgroungMusic as AudioSource).isPlaying == false && PlayerPrefs.GetInt("option3") == 1){ 
- 				 (backgroungMusic as AudioSource).Play (); 
+ 			 if (backgroungMusic.isPlaying == false && PlayerPrefs.GetInt("option3") == 1){ 
+ 				 backgroungMusic.Play (); 
  			} 
- 			 if ((carSound as AudioSource).isPlaying == false && gameOver == 0){ 
- 				 (carSound as AudioSource).Play (); 
+ 			 if (carSound.isPlaying == false && gameOver == 0){ 
+ 				 carSound.Play (); 
  			} 
  			 if (shakeFlag){ 
  				shakeCameraY (); 
@@ -574,11 +574,11 @@ public class GamePlay : MonoBehaviour {
  			} 
  		} 
  		 else if (isPaused == 1){ 
- 			 if ((backgroungMusic as AudioSource).isPlaying == true){ 
- 				(backgroungMusic as AudioSource).Pause (); 
+ 			 if (backgroungMusic.isPlaying == true){ 
+ 				backgroungMusic.Pause (); 
  			} 
- 			 if ((carSound as AudioSource).isPlaying == true){ 
- 				(carSound as AudioSource).Pause (); 
+ 			 if (carSound.isPlaying == true){ 
+ 				carSound.Pause (); 
  			} 
  		} 
  		 else if (isPaused == 2){ 
@@ -617,7 +617,7 @@ public class GamePlay : MonoBehaviour {
  					 } 
  				 } 
  			} 
- 			player.body.position = new Vector3(0, road_111.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y*0, 3); 
+ 			player.body.position = new Vector3(0, road_111.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y*0, 3); 
  			JCBridge.isVideoWatched = 0; 
  			StartCoroutine(ContinueGameAfterDelay ()); 
  			print("Continuing with Video"); 
@@ -663,7 +663,7 @@ public class GamePlay : MonoBehaviour {
  	} 
  	public IEnumerator ContinueGameAfterDelay () { 
  		yield return new WaitForSeconds(1); 
- 		player.body.position = new Vector3(0, road_111.position.y + (((((Links)player.body.GetComponent(typeof(Links))) as Links).actualBody as Transform).GetComponent<Renderer>().bounds.size.y) * 0, 3); 
+ 		player.body.position = new Vector3(0, road_111.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y) * 0, 3); 
  		hideContinueOptions (); 
  		isPaused = 0; 
  		print("Continuing with Video"); 
@@ -723,7 +723,7 @@ public class GamePlay : MonoBehaviour {
  			else{ 
  				alertLabel.setString("You Are Just " + (lscore - score) + " Points Away To Beat " + lname + "\'s Score.\nWatch A Video To Continue?"); 
  			} 
- 			((keysHeart as Transform).GetComponent<GUITexture>() as GUITexture).texture = lphoto; 
+ 			keysHeart.GetComponent<GUITexture>().texture = lphoto; 
  		} 
  		keysCountLabel.setString(string.Empty + PlayerPrefs.GetInt("keysCount")); 
  		keysRequiredLabel.setString(string.Empty + requiredKeys); 
@@ -999,7 +999,7 @@ public class GamePlay : MonoBehaviour {
  		float right = 3.41f; 
  		float left = - 3.41f; 
  		float xPos = Mathf.Min (Mathf.Max (player.body.position.x + xVal, left), right); 
- 		player.body.position = new Vector3(xPos, road_111.position.y + 0.05f + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y*0, player.body.position.z + plrSpeed); 
+ 		player.body.position = new Vector3(xPos, road_111.position.y + 0.05f + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y*0, player.body.position.z + plrSpeed); 
  		float temp1 = 50 * xScaler; 
  		float temp2 = 0; 
  		float temp3 = targetRotationX; 
@@ -1061,10 +1061,10 @@ public class GamePlay : MonoBehaviour {
  		} } 
 
  	public void  moveOpponents (){ 
- 		AKCollider mCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 4), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 0.55f, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.5f)); 
- 		AKCollider frontMCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 0.9f, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.9f)); 
- 		AKCollider mBackCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z - (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 2), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * (1.1f + speed), (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.35f)); 
- 		AKCollider mBackCollidableFalse = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z - (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.375f), new Vector3((((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.25f)); 
+ 		AKCollider mCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 4), new Vector3(((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * 0.55f, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.5f)); 
+ 		AKCollider frontMCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z), new Vector3(((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * 0.9f, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.9f)); 
+ 		AKCollider mBackCollidable = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z - ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2), new Vector3(((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * (1.1f + speed), ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.35f)); 
+ 		AKCollider mBackCollidableFalse = new AKCollider(new Vector3(player.body.position.x, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z - ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.375f), new Vector3(((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.25f)); 
 	 
  		for (int i = 0; i < opponents.Length; i++) { 
  			 if (opponents[i].body.position.z < - ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 2){ 
@@ -1081,9 +1081,9 @@ public class GamePlay : MonoBehaviour {
  				opponents[i].blinkCount = 0; 
  				opponents[i].collisionCount = 0; 
  				opponents[i].overtakeFlag = 0; 
- 				(((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 				(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled = false; 
- 				(((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = false; 
+ 				((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled = false; 
+ 				((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled = false; 
+ 				((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = false; 
  				if (trackCount[newTrack] == 0){ 
  					opponents[i].speed = Random.Range(0.15f, 0.3f); 
  					opponents[i].body.position = new Vector3(trackX[newTrack], road_111.position.y + opponents[i].body.GetComponent<Collider>().bounds.size.y*0.5f, minZ); 
@@ -1139,25 +1139,25 @@ public class GamePlay : MonoBehaviour {
  					opponents[i].speed = opponents[i].speed - 0.001f; 
  				} 
  			} 
- 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active)){ 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active = false; 
+ 			 if ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled)){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active)){ 
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active = false; 
  				} 
- 				 if (((int)(Time.time*250)) % 2 == 1 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active == false)){ 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).gameObject.active = true; 
- 				} 
- 			} 
- 			 if (((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active)){ 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active = false; 
- 				} 
- 				 if (((int)(Time.time*250)) % 2 == 1 && ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active == false)){ 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).gameObject.active = true; 
+ 				 if (((int)(Time.time*250)) % 2 == 1 && (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active == false)){ 
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active = true; 
  				} 
  			} 
- 			AKCollider mCollidableOpp = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z), new Vector3((((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 1.0f, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z));
- 			AKCollider frontMCollidableOpp = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 2), new Vector3((((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 1.0f, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.35f)); 
- 			AKCollider mCollidableOppFalse = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.375f), new Vector3((((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x * 1.0f, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y, (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z * 0.25f)); 
+ 			 if ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled)){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && (((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active)){ 
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active = false; 
+ 				} 
+ 				 if (((int)(Time.time*250)) % 2 == 1 && (((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active == false)){ 
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active = true; 
+ 				} 
+ 			} 
+ 			AKCollider mCollidableOpp = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z), new Vector3(((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * 1.0f, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z));
+ 			AKCollider frontMCollidableOpp = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2), new Vector3(((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * 1.0f, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.35f)); 
+ 			AKCollider mCollidableOppFalse = new AKCollider(new Vector3(opponents[i].body.position.x, opponents[i].body.position.y + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, opponents[i].body.position.z + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.375f), new Vector3(((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x * 1.0f, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y, ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z * 0.25f)); 
  			 if (gameOver == 0){ 
 	 
  				 if (mBackCollidableFalse.isCollidingWith(mCollidableOppFalse)){ 
@@ -1198,19 +1198,19 @@ public class GamePlay : MonoBehaviour {
  							} 
  					} 
  				} 
- else if (mCollidable.isCollidingWith(mCollidableOpp) && (((RollOn)opponents[i].body.GetComponent(typeof(RollOn))) as RollOn).rollFlag == false){ 
- 					 (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled = true;
+ else if (mCollidable.isCollidingWith(mCollidableOpp) && ((RollOn)opponents[i].body.GetComponent(typeof(RollOn))).rollFlag == false){ 
+ 					 ((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled = true;
 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled = true;
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled = true;
 
- 					(((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = true;
+ 					((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = true;
 
- 					(((Links)player.body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = true;
+ 					((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = true;
 
  					 if (speed > responseVelocityMax * 0.5f){ 
  						gameFinished (); 
  						plrSpeed = opponents[i].speed - (currSpeed); 
- 						Instantiate(bigSpark, new Vector3(player.body.position.x, player.body.position.y - 0.5f + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y*0, player.body.position.z + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z*0.5f), Quaternion.identity); 
+ 						Instantiate(bigSpark, new Vector3(player.body.position.x, player.body.position.y - 0.5f + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y*0, player.body.position.z + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z*0.5f), Quaternion.identity); 
  					}
 					 else{ 
  						scoreBooster = 0; 
@@ -1256,18 +1256,18 @@ public class GamePlay : MonoBehaviour {
  								GetComponent<AudioSource>().PlayOneShot(horns[3]); 
  							} 
  						} 
- 						opponents[i].body.position = new Vector3(opponents[i].body.position.x, opponents[i].body.position.y, player.body.position.z + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.z / 2 + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2); 
-						 if (player.body.position.x < (opponents[i].body.position.x - (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x/4)){ 
+ 						opponents[i].body.position = new Vector3(opponents[i].body.position.x, opponents[i].body.position.y, player.body.position.z + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2 + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 2); 
+						 if (player.body.position.x < (opponents[i].body.position.x - ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x/4)){ 
  							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position, new Vector3(opponents[i].body.position.x + 0.1f, opponents[i].body.position.y, opponents[i].body.position.z), 0.05f); 
  							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.eulerAngles.y + 10), 0), Time.deltaTime); 
  						} 
- 						 if (player.body.position.x > (opponents[i].body.position.x + (((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x/4)){ 
+ 						 if (player.body.position.x > (opponents[i].body.position.x + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x/4)){ 
  							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position, new Vector3(opponents[i].body.position.x - 0.1f, opponents[i].body.position.y, opponents[i].body.position.z), 0.05f); 
  							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, (opponents[i].body.eulerAngles.y - 10), 0), Time.deltaTime); 
  						} 
  					} 
  				} 
- else if (frontMCollidable.isCollidingWith(mCollidableOpp) && (((RollOn)opponents[i].body.GetComponent(typeof(RollOn))) as RollOn).rollFlag == false){ 
+ else if (frontMCollidable.isCollidingWith(mCollidableOpp) && ((RollOn)opponents[i].body.GetComponent(typeof(RollOn))).rollFlag == false){ 
  					 if (speed > responseVelocityMax * 0.35f){ 
  						GetComponent<AudioSource>().PlayOneShot(blastSound); 
  						GetComponent<AudioSource>().PlayOneShot(impactSound); 
@@ -1282,33 +1282,33 @@ public class GamePlay : MonoBehaviour {
  						closeOvertakeDelay = 0; 
  						score = score + popUpLevel; 
  						for (int j = 0; j < popUpLabels.Length; j++) { 
- 							 if ((popUpLabels[j] as AKLabel).iTag == 0){ 
- 								(popUpLabels[j] as AKLabel).iTag = 1; 
- 								(popUpLabels[j] as AKLabel).setActive(true); 
- 								(popUpLabels[j] as AKLabel).setString("+" + popUpLevel); 
- 								(popUpLabels[j] as AKLabel).setPosition(new Vector2(player.body.position.x * Screen.width / 12, player.body.position.z * -Screen.width / 50)); 
+ 							 if (popUpLabels[j].iTag == 0){ 
+ 								popUpLabels[j].iTag = 1; 
+ 								popUpLabels[j].setActive(true); 
+ 								popUpLabels[j].setString("+" + popUpLevel); 
+ 								popUpLabels[j].setPosition(new Vector2(player.body.position.x * Screen.width / 12, player.body.position.z * -Screen.width / 50)); 
  								break; 
  							} 
  						} 
  						 if (player.body.position.x < opponents[i].body.position.x){ 
- 							(((RollOn)opponents[i].body.GetComponent(typeof(RollOn))) as RollOn).rollRight(); 
- 							Instantiate(spark, new Vector3(player.body.position.x + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x / 2, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + Random.Range(-((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3)), Quaternion.identity); 
+ 							((RollOn)opponents[i].body.GetComponent(typeof(RollOn))).rollRight(); 
+ 							Instantiate(spark, new Vector3(player.body.position.x + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x / 2, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + Random.Range(-((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3)), Quaternion.identity); 
  							GetComponent<AudioSource>().PlayOneShot(sparkSound); 
  						} 
  						 if (player.body.position.x > opponents[i].body.position.x){ 
- 							(((RollOn)opponents[i].body.GetComponent(typeof(RollOn))) as RollOn).rollLeft(); 
- 							Instantiate(spark, new Vector3(player.body.position.x - (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.x / 2, player.body.position.y + (((Links)player.body.GetComponent(typeof(Links))).actualBody as Transform).GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + Random.Range(-((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3)), Quaternion.identity); 
+ 							((RollOn)opponents[i].body.GetComponent(typeof(RollOn))).rollLeft(); 
+ 							Instantiate(spark, new Vector3(player.body.position.x - ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x / 2, player.body.position.y + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.y / 2, player.body.position.z + Random.Range(-((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3, ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z / 3)), Quaternion.identity); 
  							GetComponent<AudioSource>().PlayOneShot(sparkSound); 
  						} 
  					} 
  					 else{ 
- 						 (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator as Transform).GetComponent<Renderer>().enabled = true;
+ 						 ((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled = true;
 
- 						(((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator as Transform).GetComponent<Renderer>().enabled = true;
+ 						((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled = true;
 
- 						(((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = true;
+ 						((Links)opponents[i].body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = true;
 
- 						(((Links)player.body.GetComponent(typeof(Links))).taleLights as Transform).GetComponent<Renderer>().enabled = true; 
+ 						((Links)player.body.GetComponent(typeof(Links))).taleLights.GetComponent<Renderer>().enabled = true; 
  						 if (player.body.position.x < opponents[i].body.position.x){ 
  							opponents[i].body.position = Vector3.Lerp(opponents[i].body.position, new Vector3(player.body.position.x + ((Links)player.body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x/2 + ((Links)opponents[i].body.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.x/2, opponents[i].body.position.y, opponents[i].body.position.z), Time.deltaTime*5); 
  							opponents[i].body.rotation = Quaternion.Lerp(opponents[i].body.rotation, Quaternion.Euler(0, 5, 0), Time.deltaTime); 
@@ -1405,18 +1405,18 @@ public class GamePlay : MonoBehaviour {
  				for (int n = 0; n < value; n++) { 
  					int index = value * 4 * treeNumber; 
  					for (; index < value * 4 + value * 4 * treeNumber; index ++) { 
- 						if (((Transform)treeItems[index]).tag == "0"){ 
- 							treeItems[index].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[index] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(treeItems[index] as Transform).tag = "1"; 
- 							(treeItems[index] as Transform).gameObject.active = true; 
+ 						if (treeItems[index].tag == "0"){ 
+ 							treeItems[index].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[index].GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							treeItems[index].tag = "1"; 
+ 							treeItems[index].gameObject.active = true; 
  							break; 
  						} 
  					} index = value * 4 * treeNumber; 
  					for (; index < value * 4 + value * 4 * treeNumber; index ++) { 
- 						if (((Transform)treeItems[index]).tag == "0"){ 
- 							treeItems[index].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[index] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n);
-	 					(treeItems[index] as Transform).tag = "1"; 
- 							(treeItems[index] as Transform).gameObject.active = true; 
+ 						if (treeItems[index].tag == "0"){ 
+ 							treeItems[index].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[index].GetComponent<Renderer>().bounds.size.x / 2), road_111.position.y, road_111.position.z + road_111.GetComponent<Renderer>().bounds.size.z / value * n);
+	 					treeItems[index].tag = "1"; 
+ 							treeItems[index].gameObject.active = true; 
  							break; 
  						} 
  					} 
@@ -1424,18 +1424,18 @@ public class GamePlay : MonoBehaviour {
  				value = 15; 
  				for (int n = 0; n < value; n++) { 
  					for (int i = 0; i < farTreeItems.Length; i++) { 
- 						if (((Transform)farTreeItems[i]).tag == "0"){ 
- 							farTreeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_111.position.y, road_111.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(farTreeItems[i] as Transform).tag = "1"; 
- 							(farTreeItems[i] as Transform).gameObject.active = true; 
+ 						if (farTreeItems[i].tag == "0"){ 
+ 							farTreeItems[i].position = new Vector3(road_111.position.x + (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_111.position.y, road_111.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							farTreeItems[i].tag = "1"; 
+ 							farTreeItems[i].gameObject.active = true; 
  							break; 
  						} 
  					} 
  					for (int i = 0; i < farTreeItems.Length; i++) { 
- 						if (((Transform)farTreeItems[i]).tag == "0"){ 
- 							farTreeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_111.position.y, road_111.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(farTreeItems[i] as Transform).tag = "1"; 
- 							(farTreeItems[i] as Transform).gameObject.active = true; 
+ 						if (farTreeItems[i].tag == "0"){ 
+ 							farTreeItems[i].position = new Vector3(road_111.position.x - (road_111.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_111.position.y, road_111.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_111.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							farTreeItems[i].tag = "1"; 
+ 							farTreeItems[i].gameObject.active = true; 
  							break; 
  						} 
  					} 
@@ -1460,18 +1460,18 @@ public class GamePlay : MonoBehaviour {
  				for (int n = 0; n < value; n++) { 
  					int index = value * 4 * treeNumber; 
  					for (; index < value * 4 + value * 4 * treeNumber; index ++) { 
- 						if (((Transform)treeItems[index]).tag == "0"){ 
- 							treeItems[index].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[index] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(treeItems[index] as Transform).tag = "1"; 
- 							(treeItems[index] as Transform).gameObject.active = true; 
+ 						if (treeItems[index].tag == "0"){ 
+ 							treeItems[index].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[index].GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							treeItems[index].tag = "1"; 
+ 							treeItems[index].gameObject.active = true; 
  							break; 
  						} 
  					} index = value * 4 * treeNumber; 
  					for (; index < value * 4 + value * 4 * treeNumber; index ++) { 
- 						if (((Transform)treeItems[index]).tag == "0"){ 
- 							treeItems[index].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x / 2 + (treeItems[index] as Transform).GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n);
-	 					(treeItems[index] as Transform).tag = "1"; 
- 							(treeItems[index] as Transform).gameObject.active = true; 
+ 						if (treeItems[index].tag == "0"){ 
+ 							treeItems[index].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x / 2 + treeItems[index].GetComponent<Renderer>().bounds.size.x / 2), road_222.position.y, road_222.position.z + road_222.GetComponent<Renderer>().bounds.size.z / value * n);
+	 					treeItems[index].tag = "1"; 
+ 							treeItems[index].gameObject.active = true; 
  							break; 
  						} 
  					} 
@@ -1479,18 +1479,18 @@ public class GamePlay : MonoBehaviour {
  				value = 15; 
  				for (int n = 0; n < value; n++) { 
  					for (int i = 0; i < farTreeItems.Length; i++) { 
- 						if (((Transform)farTreeItems[i]).tag == "0"){ 
- 							farTreeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(farTreeItems[i] as Transform).tag = "1"; 
- 							(farTreeItems[i] as Transform).gameObject.active = true; 
+ 						if (farTreeItems[i].tag == "0"){ 
+ 							farTreeItems[i].position = new Vector3(road_222.position.x + (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							farTreeItems[i].tag = "1"; 
+ 							farTreeItems[i].gameObject.active = true; 
  							break; 
  						} 
  					} 
  					for (int i = 0; i < farTreeItems.Length; i++) { 
- 						if (((Transform)farTreeItems[i]).tag == "0"){ 
- 							farTreeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - (farTreeItems[i] as Transform).GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
- 							(farTreeItems[i] as Transform).tag = "1"; 
- 							(farTreeItems[i] as Transform).gameObject.active = true; 
+ 						if (farTreeItems[i].tag == "0"){ 
+ 							farTreeItems[i].position = new Vector3(road_222.position.x - (road_222.GetComponent<Renderer>().bounds.size.x * 0.65f + farTreeItems[i].GetComponent<Renderer>().bounds.size.x + Random.Range(0, 7)), road_222.position.y, road_222.position.z - farTreeItems[i].GetComponent<Renderer>().bounds.size.z / 2 + road_222.GetComponent<Renderer>().bounds.size.z / value * n); 
+ 							farTreeItems[i].tag = "1"; 
+ 							farTreeItems[i].gameObject.active = true; 
  							break; 
  						} 
  					} 
@@ -1501,22 +1501,22 @@ public class GamePlay : MonoBehaviour {
 
  	public void  moveTrees (){ 
  		 for (int i = 0; i < treeItems.Length; i++) { 
- 			 if (((Transform)treeItems[i]).tag == "1"){ 
+ 			 if (treeItems[i].tag == "1"){ 
  				treeItems[i].position = new Vector3(treeItems[i].position.x, treeItems[i].position.y, treeItems[i].position.z - currSpeed); 
  				 if (treeItems[i].position.z < - treeItems[i].GetComponent<Renderer>().bounds.size.z){ 
- 					treeItems[i].position = new Vector3(0, 0, -50); 
- 					((Transform)treeItems[i]).tag = "0"; 
- 					(treeItems[i] as Transform).gameObject.active = false; 
+ 					treeItems[i].position = new Vector3(0, 0, -50);
+                    treeItems[i].tag = "0"; 
+ 					treeItems[i].gameObject.active = false; 
  				} 
  			} 
  		} 
  		 for (int i = 0; i < farTreeItems.Length; i++) { 
- 			 if (((Transform)farTreeItems[i]).tag == "1"){ 
+ 			 if (farTreeItems[i].tag == "1"){ 
  				farTreeItems[i].position = new Vector3(farTreeItems[i].position.x, farTreeItems[i].position.y, farTreeItems[i].position.z - currSpeed); 
  				 if (farTreeItems[i].position.z < - farTreeItems[i].GetComponent<Renderer>().bounds.size.z){ 
- 					farTreeItems[i].position = new Vector3(0, 0, -50); 
- 					((Transform)farTreeItems[i]).tag = "0"; 
- 					(farTreeItems[i] as Transform).gameObject.active = false; 
+ 					farTreeItems[i].position = new Vector3(0, 0, -50);
+                    farTreeItems[i].tag = "0"; 
+ 					farTreeItems[i].gameObject.active = false; 
  				} 
  			} 
  		} 
@@ -1536,14 +1536,14 @@ public class GamePlay : MonoBehaviour {
  			scoreLabel.setString(string.Format("{0:F0}",score)); 
  		} 
  		 for (int i = 0; i < popUpLabels.Length; i++) { 
- 			 if ((popUpLabels[i] as AKLabel).iTag == 1){ 
- 				(popUpLabels[i] as AKLabel).setPosition(Vector2.Lerp((popUpLabels[i] as AKLabel).position, new Vector2((popUpLabels[i] as AKLabel).position.x, (popUpLabels[i] as AKLabel).position.y + 10), Time.deltaTime*5)); 
- 				(popUpLabels[i] as AKLabel).setOpacity((popUpLabels[i] as AKLabel).opacity - 2); 
- 				 if ((popUpLabels[i] as AKLabel).opacity <= 0){ 
- 					(popUpLabels[i] as AKLabel).setPosition(new Vector2(- 500, - 500)); 
- 					(popUpLabels[i] as AKLabel).setOpacity(255); 
- 					(popUpLabels[i] as AKLabel).iTag = 0; 
- 					(popUpLabels[i] as AKLabel).setActive(false); 
+ 			 if (popUpLabels[i].iTag == 1){ 
+ 				popUpLabels[i].setPosition(Vector2.Lerp(popUpLabels[i].position, new Vector2(popUpLabels[i].position.x, popUpLabels[i].position.y + 10), Time.deltaTime*5)); 
+ 				popUpLabels[i].setOpacity(popUpLabels[i].opacity - 2); 
+ 				 if (popUpLabels[i].opacity <= 0){ 
+ 					popUpLabels[i].setPosition(new Vector2(- 500, - 500)); 
+ 					popUpLabels[i].setOpacity(255); 
+ 					popUpLabels[i].iTag = 0; 
+ 					popUpLabels[i].setActive(false); 
  				} 
  			} 
  		} 

@@ -53,7 +53,7 @@ public class Links : MonoBehaviour
 		{
 			for (int i = 0; i < this.wheels.childCount; i++)
 			{
-				this.wheels.GetChild(i).Rotate((float)GamePlay.currSpeed * 50f, 0f, 0f);
+				this.wheels.GetChild(i).Rotate(GamePlay.currSpeed * 50f, 0f, 0f);
 			}
 		}
 	}

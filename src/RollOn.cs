@@ -114,7 +114,7 @@ public class RollOn : MonoBehaviour
 			this.xOfArrow = base.transform.position.x;
 			this.xOfArrow += this.speedX * (Time.deltaTime * 60f);
 			this.yOfArrow = this.A * this.xOfArrow * this.xOfArrow + this.B * this.xOfArrow + this.C;
-			base.transform.position = new Vector3(this.xOfArrow, this.yOfArrow, base.transform.position.z + (float)GamePlay.currSpeed);
+			base.transform.position = new Vector3(this.xOfArrow, this.yOfArrow, base.transform.position.z + GamePlay.currSpeed);
 			this.shadow.position = new Vector3(base.transform.position.x, -4.99f, base.transform.position.z);
 			float num = 1f - (this.yOfArrow + 5f) / 7f;
 			this.shadow.localScale = new Vector3(num, num, num);
@@ -174,7 +174,7 @@ public class RollOn : MonoBehaviour
 		}
 		if (this.exp)
 		{
-			this.exp.position = new Vector3(this.exp.position.x, this.exp.position.y, this.exp.position.z - (float)GamePlay.currSpeed);
+			this.exp.position = new Vector3(this.exp.position.x, this.exp.position.y, this.exp.position.z - GamePlay.currSpeed);
 		}
 	}
 }

@@ -52,13 +52,13 @@ public class ThemeSelection : MonoBehaviour
 		{
 			characterSize = 12;
 		}
-		label_222 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn2.pixelInset.x + btn2.pixelInset.width * 0.45f), -Screen.height / 2f + btn2.pixelInset.y + btn2.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[2]), (float)characterSize);
+		label_222 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn2.pixelInset.x + btn2.pixelInset.width * 0.45f), -Screen.height / 2f + btn2.pixelInset.y + btn2.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[2]), characterSize);
 		label_222.setAnchor(TextAnchor.MiddleLeft);
 		label_222.setAlignment(TextAlignment.Center);
-		label_333 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn3.pixelInset.x + btn3.pixelInset.width * 0.45f), -Screen.height / 2f + btn3.pixelInset.y + btn3.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[3]), (float)characterSize);
+		label_333 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn3.pixelInset.x + btn3.pixelInset.width * 0.45f), -Screen.height / 2f + btn3.pixelInset.y + btn3.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[3]), characterSize);
 		label_333.setAnchor(TextAnchor.MiddleLeft);
 		label_333.setAlignment(TextAlignment.Center);
-		label_444 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn4.pixelInset.x + btn4.pixelInset.width * 0.45f), -Screen.height / 2f + btn4.pixelInset.y + btn4.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[4]), (float)characterSize);
+		label_444 = new AKLabel(labelPrefab, new Vector3(-Screen.width / 2f + (btn4.pixelInset.x + btn4.pixelInset.width * 0.45f), -Screen.height / 2f + btn4.pixelInset.y + btn4.pixelInset.height * 0.28f, 1), string.Format("{0:F0}", cashPack[4]), characterSize);
 		label_444.setAnchor(TextAnchor.MiddleLeft);
 		label_444.setAlignment(TextAlignment.Center);
 		 

@@ -364,11 +364,11 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         Rect rect15 = this.cashGui.pixelInset;
         rect15.y = num22;
         this.cashGui.pixelInset = rect15;
-        this.alertLabel = new AKLabel(this.labelPrefab, new Vector3((float) (15 * Screen.width / 1024), (float) (42 * Screen.height / 768), 7), string.Format("DO YOU WANT TO BUY THIS ITEM FOR \n{0:F0} CASH?", this.availableCash), j * 1.3f);
+        this.alertLabel = new AKLabel(this.labelPrefab, new Vector3(15 * Screen.width / 1024, 42 * Screen.height / 768, 7), string.Format("DO YOU WANT TO BUY THIS ITEM FOR \n{0:F0} CASH?", this.availableCash), j * 1.3f);
         this.alertLabel.setAnchor(TextAnchor.MiddleLeft);
         this.alertLabel.setAlignment(TextAlignment.Center);
         this.alertLabel.setActive(false);
-        this.vehiclePriceLabel = new AKLabel(this.labelPrefab, new Vector3((float) Screen.width * 0.02f, (float) Screen.height * 0.05f, 1), string.Format("{0:F0}", (int) this.vehiclePrice[2]), j * 1.3f);
+        this.vehiclePriceLabel = new AKLabel(this.labelPrefab, new Vector3(Screen.width * 0.02f, Screen.height * 0.05f, 1), string.Format("{0:F0}", this.vehiclePrice[2]), j * 1.3f);
         this.vehiclePriceLabel.setAnchor(TextAnchor.MiddleRight);
         this.vehiclePriceLabel.setAlignment(TextAlignment.Center);
         this.vehiclePriceLabel.setActive(false);
@@ -480,7 +480,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 VehicleDisplayRotation1.featuresVisible = false;
                 this.lockGroup.gameObject.active = true;
                 this.vehiclePriceLabel.setActive(true);
-                this.vehiclePriceLabel.setString(string.Format("{0:F0}", (int) this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]));
+                this.vehiclePriceLabel.setString(string.Format("{0:F0}", this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]));
             }
             else
             {
@@ -507,7 +507,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             if (PlayerPrefs.GetInt(string.Format("paintStatus{0:F0}_{1:F0}", VehicleDisplayRotation1.targetDisplayedCar, VehicleDisplayRotation1.selectedColour)) == 0 && 
                 !this.alertGroup.gameObject.active)
             {
-                if (this.availableCash >= (int)VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour])
+                if (this.availableCash >= VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour])
                     this.showAlert(2);
                 else
                     this.showAlert(5);
@@ -526,7 +526,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             if (PlayerPrefs.GetInt(string.Format("tyreStatus{0:F0}_{1:F0}", VehicleDisplayRotation1.targetDisplayedCar, VehicleDisplayRotation1.selectedTyre)) == 0 && 
                 !this.alertGroup.gameObject.active)
             {
-                if (this.availableCash >= (int)VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre])
+                if (this.availableCash >= VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre])
                     this.showAlert(3);
                 else
                     this.showAlert(5);
@@ -534,14 +534,14 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         }
         if (VehicleDisplayRotation1.selectedUpgrade != 0 && !this.alertGroup.gameObject.active)
         {
-            if (this.availableCash >= (int)VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade])
+            if (this.availableCash >= VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade])
                 this.showAlert(4);
             else
                 this.showAlert(5);
         }
         if (VehicleDisplayRotation1.buyVehicleFlag == 1)
         {
-            if (this.availableCash >= (int)this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar])
+            if (this.availableCash >= this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar])
                 this.showAlert(1);
             else
                 this.showAlert(5);
@@ -559,21 +559,21 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 VehicleDisplayRotation1.featuresVisible = true;
                 this.vehiclePriceLabel.setActive(false);
                 PlayerPrefs.SetInt(string.Format("vehicleStatus{0:F0}", VehicleDisplayRotation1.currentlyDisplayedCar), 1);
-                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - (int) this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]);
+                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]);
                 updateCash();
                 hideAlert(2);
             }
             if (this.currentPurchase == 2)
             {
                 PlayerPrefs.SetInt(string.Format("paintStatus{0:F0}_{1:F0}", VehicleDisplayRotation1.targetDisplayedCar, VehicleDisplayRotation1.selectedColour), 1);
-                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - (int) VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour]);
+                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour]);
                 this.updateCash();
                 this.hideAlert(2);
             }
             if (this.currentPurchase == 3)
             {
                 PlayerPrefs.SetInt(string.Format("tyreStatus{0:F0}_{1:F0}", VehicleDisplayRotation1.targetDisplayedCar, VehicleDisplayRotation1.selectedTyre), 1);
-                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - (int) VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre]);
+                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre]);
                 this.updateCash();
                 this.hideAlert(2);
             }
@@ -589,7 +589,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                     PlayerPrefs.SetInt(string.Format("handlingPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) (this.handlingSelected + 5));
                 else if (j == 3)
                     PlayerPrefs.SetInt(string.Format("breakPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) (this.breakSelected + 5));
-                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - (int) VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]);
+                PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]);
                 this.speedSelected = PlayerPrefs.GetInt(string.Format("speedPercernt{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]);
                 this.handlingSelected = PlayerPrefs.GetInt(string.Format("handlingPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.handlingPercent[VehicleDisplayRotation1.targetDisplayedCar]);
                 this.breakSelected = PlayerPrefs.GetInt(string.Format("breakPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.breakPercent[VehicleDisplayRotation1.targetDisplayedCar]);
@@ -705,7 +705,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         this.currentPurchase = number;
         if (number == 1)
         {
-            this.alertLabel.setString(string.Format("{0:F0}", (int) this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]));
+            this.alertLabel.setString(string.Format("{0:F0}", this.vehiclePrice[VehicleDisplayRotation1.currentlyDisplayedCar]));
             this.alertLabel.setActive(true);
             this.alertGroup.gameObject.active = true;
             this.buyButton.enabled = true;
@@ -714,7 +714,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         }
         if (number == 2)
         {
-            this.alertLabel.setString(string.Format("{0:F0}", (int) VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour]));
+            this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.paintPrice[VehicleDisplayRotation1.selectedColour]));
             this.alertLabel.setActive(true);
             this.alertGroup.gameObject.active = true;
             this.buyButton.enabled = true;
@@ -723,7 +723,7 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         }
         if (number == 3)
         {
-            this.alertLabel.setString(string.Format("{0:F0}", (int) VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre]));
+            this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.tyrePrice[VehicleDisplayRotation1.selectedTyre]));
             this.alertLabel.setActive(true);
             this.alertGroup.gameObject.active = true;
             this.buyButton.enabled = true;
@@ -738,17 +738,17 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             int i = VehicleDisplayRotation1.selectedUpgrade;
             if (i == 1)
             {
-                this.alertLabel.setString(string.Format("{0:F0}", (int) VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
+                this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 4;
             }
             else if (i == 2)
             {
-                this.alertLabel.setString(string.Format("{0:F0}", (int) VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
+                this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 5;
             }
             else if (i == 3)
             {
-                this.alertLabel.setString(string.Format("{0:F0}", (int) VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
+                this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 6;
             }
             this.alertLabel.setActive(true);

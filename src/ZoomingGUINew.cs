@@ -28,7 +28,7 @@ public class ZoomingGUINew : MonoBehaviour {
 		//assign texture
 		if(serial <= Language.buttonsCount && Language.finalButtonTextures[serial] != null)
 		{
-			GetComponent<GUITexture>().texture = Language.finalButtonTextures[serial] as Texture;
+			GetComponent<GUITexture>().texture = Language.finalButtonTextures[serial];
 		}
 		
 		normalTexture = GetComponent<GUITexture>().texture as Texture2D;

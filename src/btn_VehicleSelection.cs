@@ -30,21 +30,21 @@ public class btn_VehicleSelection : MonoBehaviour
 		int num = 20 * Screen.height / 640;
 		if (this.btnType == 2 && this.btnNumber >= 4)
 		{
-			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.55f - (float)Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.89f - (float)Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.paintPrice[this.btnNumber]), num);
+			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.55f - Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.89f - Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.paintPrice[this.btnNumber]), num);
 			this.priceLabel.setAnchor(TextAnchor.UpperCenter);
 			this.priceLabel.setAlignment(TextAlignment.Left);
 			this.priceLabel.setColor(Color.black);
 		}
 		if (this.btnType == 3 && this.btnNumber >= 4)
 		{
-			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.55f - (float)Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.99f - (float)Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.tyrePrice[this.btnNumber]), num);
+			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.55f - Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.99f - Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.tyrePrice[this.btnNumber]), num);
 			this.priceLabel.setAnchor(TextAnchor.UpperCenter);
 			this.priceLabel.setAlignment(TextAlignment.Left);
 			this.priceLabel.setColor(Color.black);
 		}
 		if (this.btnType == 4)
 		{
-			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.48f - (float)Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.26f - (float)Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.upgradePrice[this.btnNumber]), num);
+			this.priceLabel = new AKLabel(this.labelPrefab, new Vector3(base.GetComponent<GUITexture>().pixelInset.x + base.GetComponent<GUITexture>().pixelInset.width * 0.48f - Screen.width / 2f, base.GetComponent<GUITexture>().pixelInset.y + base.GetComponent<GUITexture>().pixelInset.height * 0.26f - Screen.height / 2f, 3f), string.Format("{0:F0}", VehicleDisplayRotation.upgradePrice[this.btnNumber]), num);
 			this.priceLabel.setAnchor(TextAnchor.MiddleLeft);
 			this.priceLabel.setAlignment(TextAlignment.Left);
 			this.upgradePriceLocal = 0;
