@@ -55,24 +55,20 @@ public class ZoomingGUINew : MonoBehaviour {
 			GetComponent<GUITexture>().texture = normalTexture;
 			
 							
-			float myVariable1 = ActualHeight;
 			
 			Rect inset = GetComponent<GUITexture>().pixelInset;
-			inset.height = myVariable1;
+			inset.height = ActualHeight;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable2 = ActualWidth;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.width = myVariable2;
+			inset.width = ActualWidth;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable3 = ActualX;
 			
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.x = myVariable3;
+			inset.x = ActualX;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable4 = ActualY;
 			
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.y = myVariable4;
+			inset.y = ActualY;
 			GetComponent<GUITexture>().pixelInset = inset;
 		}
 	}
@@ -80,21 +76,17 @@ public class ZoomingGUINew : MonoBehaviour {
 	public virtual void OnMouseDown () {
 		if(flag == 0)
 		{
-			float myVariable1 = GetComponent<GUITexture>().pixelInset.height - height;
 			Rect inset = GetComponent<GUITexture>().pixelInset;
-			inset.height = myVariable1;
+			inset.height = GetComponent<GUITexture>().pixelInset.height - height;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable2 = GetComponent<GUITexture>().pixelInset.width - width;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.width = myVariable2;
+			inset.width = GetComponent<GUITexture>().pixelInset.width - width;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable3 = ActualX + (ActualWidth - GetComponent<GUITexture>().pixelInset.width)/2;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.x = myVariable3;
+			inset.x = ActualX + (ActualWidth - GetComponent<GUITexture>().pixelInset.width)/2;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable4 = ActualY + (ActualHeight - GetComponent<GUITexture>().pixelInset.height)/2;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.y = myVariable4;
+			inset.y = ActualY + (ActualHeight - GetComponent<GUITexture>().pixelInset.height)/2;
 			GetComponent<GUITexture>().pixelInset = inset;
 		}
 	}
@@ -103,21 +95,17 @@ public class ZoomingGUINew : MonoBehaviour {
 		if(flag == 0)
 		{
 			GetComponent<GUITexture>().texture = normalTexture;
-			float myVariable1 = ActualHeight;
 			Rect inset = GetComponent<GUITexture>().pixelInset;
-			inset.height = myVariable1;
+			inset.height = ActualHeight;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable2 = ActualWidth;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.width = myVariable2;
+			inset.width = ActualWidth;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable3 = ActualX;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.x = myVariable3;
+			inset.x = ActualX;
 			GetComponent<GUITexture>().pixelInset = inset;
-			float myVariable4 = ActualY;
 			inset = GetComponent<GUITexture>().pixelInset;
-			inset.y = myVariable4;
+			inset.y = ActualY;
 			GetComponent<GUITexture>().pixelInset = inset;
 		}
 	}

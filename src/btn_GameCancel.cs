@@ -11,8 +11,7 @@ public class btn_GameCancel : MonoBehaviour {
 	public virtual void Update () {
 		if(GamePlay.isPaused == 3)
 		{
-			var myVariable = Screen.width/2f - GetComponent<GUITexture>().pixelInset.width/2;
-			GetComponent<GUITexture>().pixelInset = new Rect(myVariable,GetComponent<GUITexture>().pixelInset.y,GetComponent<GUITexture>().pixelInset.width,GetComponent<GUITexture>().pixelInset.height);
+			GetComponent<GUITexture>().pixelInset = new Rect(Screen.width/2f - GetComponent<GUITexture>().pixelInset.width/2,GetComponent<GUITexture>().pixelInset.y,GetComponent<GUITexture>().pixelInset.width,GetComponent<GUITexture>().pixelInset.height);
 		}
 	}
 	

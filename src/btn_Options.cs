@@ -57,21 +57,17 @@ public class btn_Options : MonoBehaviour {
 	
 	public virtual void OnMouseDown () {
 		
-		var myVariable1 = GetComponent<GUITexture>().pixelInset.height - height;
 		Rect inset = GetComponent<GUITexture>().pixelInset;
-		inset.height = myVariable1;
+		inset.height = GetComponent<GUITexture>().pixelInset.height - height;
 		GetComponent<GUITexture>().pixelInset = inset;
-		var myVariable2 = GetComponent<GUITexture>().pixelInset.width - width;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.width = myVariable2;
+		inset.width = GetComponent<GUITexture>().pixelInset.width - width;
 		GetComponent<GUITexture>().pixelInset = inset;
-		var myVariable3 = ActualX + (ActualWidth - GetComponent<GUITexture>().pixelInset.width)/2;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.x = myVariable3;
+		inset.x = ActualX + (ActualWidth - GetComponent<GUITexture>().pixelInset.width)/2;
 		GetComponent<GUITexture>().pixelInset = inset;
-		var myVariable4 = ActualY + (ActualHeight - GetComponent<GUITexture>().pixelInset.height)/2;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.y = myVariable4;
+		inset.y = ActualY + (ActualHeight - GetComponent<GUITexture>().pixelInset.height)/2;
 		GetComponent<GUITexture>().pixelInset = inset;
 				
 	}
@@ -82,21 +78,17 @@ public class btn_Options : MonoBehaviour {
 	public virtual void OnMouseExit () {
 		GetComponent<GUITexture>().texture = targetNormalTexture;
 		
-		float myVariable1 = ActualHeight;
 		Rect inset = GetComponent<GUITexture>().pixelInset;
-		inset.height = myVariable1;
+		inset.height = ActualHeight;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable2 = ActualWidth;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.width = myVariable2;
+		inset.width = ActualWidth;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable3 = ActualX;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.x = myVariable3;
+		inset.x = ActualX;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable4 = ActualY;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.y = myVariable4;
+		inset.y = ActualY;
 		GetComponent<GUITexture>().pixelInset = inset;				
 		
 	}
@@ -114,21 +106,17 @@ public class btn_Options : MonoBehaviour {
 		}
 		MusicPlayingScipt.isMusicOn = PlayerPrefs.GetInt("option3");
 		GetComponent<GUITexture>().texture = targetNormalTexture;
-		float myVariable1 = ActualHeight;
 		Rect inset = GetComponent<GUITexture>().pixelInset;
-		inset.height = myVariable1;
+		inset.height = ActualHeight;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable2 = ActualWidth;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.width = myVariable2;
+		inset.width = ActualWidth;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable3 = ActualX;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.x = myVariable3;
+		inset.x = ActualX;
 		GetComponent<GUITexture>().pixelInset = inset;
-		float myVariable4 = ActualY;
 		inset = GetComponent<GUITexture>().pixelInset;
-		inset.y = myVariable4;
+		inset.y = ActualY;
 		GetComponent<GUITexture>().pixelInset = inset;				
 		
 	}
