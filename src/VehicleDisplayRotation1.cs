@@ -313,31 +313,25 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         this.breakWidth = this.breakBar.pixelInset.width;
         this.availableCash = PlayerPrefs.GetInt("availableCash", 0);
         int i;
-        int j;
-        float num = (float) (this.speedWidth * this.speedSelected / 100);
-        Rect rect = this.speedBar.pixelInset;
-        rect.width = num;
-        this.speedBar.pixelInset = rect;
-        float num3 = (float) (this.handlingWidth * this.handlingSelected / 100);
-        Rect rect3 = this.handlingBar.pixelInset;
-        rect3.width = num3;
-        this.handlingBar.pixelInset = rect3;
-        float num4 = (float) (this.breakWidth * this.breakSelected / 100);
-        Rect rect5 = this.breakBar.pixelInset;
-        rect5.width = num4;
-        this.breakBar.pixelInset = rect5;
-        float num10 = this.speedBar.pixelInset.x + this.speedWidth * this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-        Rect rect7 = this.speedMaxLine.pixelInset;
-        rect7.x = num10;
-        this.speedMaxLine.pixelInset = rect7;
-        float num13 = this.handlingBar.pixelInset.x + this.handlingWidth * this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-        Rect rect9 = this.handlingMaxLine.pixelInset;
-        rect9.x = num13;
-        this.handlingMaxLine.pixelInset = rect9;
-        float num16 = this.breakBar.pixelInset.x + this.breakWidth * this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-        Rect rect11 = this.breakMaxLine.pixelInset;
-        rect11.x = num16;
-        this.breakMaxLine.pixelInset = rect11;
+        int fontSize;
+        Rect inset = this.speedBar.pixelInset;
+        inset.width = this.speedWidth * this.speedSelected / 100;
+        this.speedBar.pixelInset = inset;
+        inset = this.handlingBar.pixelInset;
+        inset.width = this.handlingWidth * this.handlingSelected / 100;
+        this.handlingBar.pixelInset = inset;
+        inset = this.breakBar.pixelInset;
+        inset.width = this.breakWidth * this.breakSelected / 100;
+        this.breakBar.pixelInset = inset;
+        inset = this.speedMaxLine.pixelInset;
+        inset.x = this.speedBar.pixelInset.x + this.speedWidth * this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+        this.speedMaxLine.pixelInset = inset;
+        inset = this.handlingMaxLine.pixelInset;
+        inset.x = this.handlingBar.pixelInset.x + this.handlingWidth * this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+        this.handlingMaxLine.pixelInset = inset;
+        inset = this.breakMaxLine.pixelInset;
+        inset.x = this.breakBar.pixelInset.x + this.breakWidth * this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+        this.breakMaxLine.pixelInset = inset;
         for (i = 0; i < this.vehiclesArray.Length; i++)
         {
             this.vehiclesArray[i].gameObject.active = false;
@@ -346,29 +340,27 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         this.vehiclesArray[VehicleDisplayRotation1.currentlyDisplayedCar - 1].gameObject.active = true;
         this.vehiclesReflectonArray[VehicleDisplayRotation1.currentlyDisplayedCar - 1].gameObject.active = true;
         VehicleDisplayRotation1.currentUpperTransform = this.vehiclesArray[VehicleDisplayRotation1.currentlyDisplayedCar - 1];
-        j = (20 * Screen.width / 1024);
-        this.speedLabel222 = new AKLabel(this.labelPrefab, new Vector3(-Screen.width / 2f + (this.speedBar.pixelInset.x + this.speedWidth) + Screen.width * 0.01f, -Screen.height / 2f + this.speedBar.pixelInset.y - Screen.width * 0.005f, 1), string.Format("{0:F0}", this.speedSelected), j);
+        fontSize = 20 * Screen.width / 1024;
+        this.speedLabel222 = new AKLabel(this.labelPrefab, new Vector3(-Screen.width / 2f + (this.speedBar.pixelInset.x + this.speedWidth) + Screen.width * 0.01f, -Screen.height / 2f + this.speedBar.pixelInset.y - Screen.width * 0.005f, 1), string.Format("{0:F0}", this.speedSelected), fontSize);
         this.speedLabel222.setAnchor(TextAnchor.LowerLeft);
         this.speedLabel222.setAlignment(TextAlignment.Left);
-        this.handlingLabel222 = new AKLabel(this.labelPrefab, new Vector3(-Screen.width / 2f + (this.handlingBar.pixelInset.x + this.handlingWidth) + Screen.width * 0.01f, -Screen.height / 2f + this.handlingBar.pixelInset.y - Screen.width * 0.005f, 1), string.Format("{0:F0}", this.handlingSelected), j);
+        this.handlingLabel222 = new AKLabel(this.labelPrefab, new Vector3(-Screen.width / 2f + (this.handlingBar.pixelInset.x + this.handlingWidth) + Screen.width * 0.01f, -Screen.height / 2f + this.handlingBar.pixelInset.y - Screen.width * 0.005f, 1), string.Format("{0:F0}", this.handlingSelected), fontSize);
         this.handlingLabel222.setAnchor(TextAnchor.LowerLeft);
         this.handlingLabel222.setAlignment(TextAlignment.Left);
-        this.cashLabel = new AKLabel(this.labelPrefab, new Vector3(Screen.width / 2f - j * 6, Screen.height / 2f - j * 3f, 1), string.Format("{0:F0}", this.availableCash), j * 1.3f);
+        this.cashLabel = new AKLabel(this.labelPrefab, new Vector3(Screen.width / 2f - fontSize * 6, Screen.height / 2f - fontSize * 3f, 1), string.Format("{0:F0}", this.availableCash), fontSize * 1.3f);
         this.cashLabel.setAnchor(TextAnchor.MiddleLeft);
         this.cashLabel.setAlignment(TextAlignment.Left);
-        float num19 = this.cashLabel.position.x + Screen.width / 2f - this.cashGui.pixelInset.width * 1.2f;
-        Rect rect13 = this.cashGui.pixelInset;
-        rect13.x = num19;
-        this.cashGui.pixelInset = rect13;
-        float num22 = this.cashLabel.position.y + Screen.height / 2f - this.cashGui.pixelInset.height / 2f;
-        Rect rect15 = this.cashGui.pixelInset;
-        rect15.y = num22;
-        this.cashGui.pixelInset = rect15;
-        this.alertLabel = new AKLabel(this.labelPrefab, new Vector3(15 * Screen.width / 1024, 42 * Screen.height / 768, 7), string.Format("DO YOU WANT TO BUY THIS ITEM FOR \n{0:F0} CASH?", this.availableCash), j * 1.3f);
+        inset = this.cashGui.pixelInset;
+        inset.x = this.cashLabel.position.x + Screen.width / 2f - this.cashGui.pixelInset.width * 1.2f;
+        this.cashGui.pixelInset = inset;
+        inset = this.cashGui.pixelInset;
+        inset.y = this.cashLabel.position.y + Screen.height / 2f - this.cashGui.pixelInset.height / 2f;
+        this.cashGui.pixelInset = inset;
+        this.alertLabel = new AKLabel(this.labelPrefab, new Vector3(15 * Screen.width / 1024, 42 * Screen.height / 768, 7), string.Format("DO YOU WANT TO BUY THIS ITEM FOR \n{0:F0} CASH?", this.availableCash), fontSize * 1.3f);
         this.alertLabel.setAnchor(TextAnchor.MiddleLeft);
         this.alertLabel.setAlignment(TextAlignment.Center);
         this.alertLabel.setActive(false);
-        this.vehiclePriceLabel = new AKLabel(this.labelPrefab, new Vector3(Screen.width * 0.02f, Screen.height * 0.05f, 1), string.Format("{0:F0}", this.vehiclePrice[2]), j * 1.3f);
+        this.vehiclePriceLabel = new AKLabel(this.labelPrefab, new Vector3(Screen.width * 0.02f, Screen.height * 0.05f, 1), string.Format("{0:F0}", this.vehiclePrice[2]), fontSize * 1.3f);
         this.vehiclePriceLabel.setAnchor(TextAnchor.MiddleRight);
         this.vehiclePriceLabel.setAlignment(TextAlignment.Center);
         this.vehiclePriceLabel.setActive(false);
@@ -380,23 +372,18 @@ public class VehicleDisplayRotation1 : MonoBehaviour
     public virtual void Update()
     {
         int i;
-        int j;
-        float num = VehicleDisplayRotation1.colourBorderPosition.x;
-        Rect rect = this.colourBorder.pixelInset;
-        rect.x = num;
-        this.colourBorder.pixelInset = rect;
-        float num3 = VehicleDisplayRotation1.colourBorderPosition.y;
-        Rect rect3 = this.colourBorder.pixelInset;
-        rect3.y = num3;
-        this.colourBorder.pixelInset = rect3;
-        float num5 = VehicleDisplayRotation1.colourBorderPosition.x;
-        Rect rect5 = this.tyreBorder.pixelInset;
-        rect5.x = num5;
-        this.tyreBorder.pixelInset = rect5;
-        float num7 = VehicleDisplayRotation1.colourBorderPosition.y;
-        Rect rect7 = this.tyreBorder.pixelInset;
-        rect7.y = num7;
-        this.tyreBorder.pixelInset = rect7;
+        Rect inset = this.colourBorder.pixelInset;
+        inset.x = VehicleDisplayRotation1.colourBorderPosition.x;
+        this.colourBorder.pixelInset = inset;
+        inset = this.colourBorder.pixelInset;
+        inset.y = VehicleDisplayRotation1.colourBorderPosition.y;
+        this.colourBorder.pixelInset = inset;
+        inset = this.tyreBorder.pixelInset;
+        inset.x = VehicleDisplayRotation1.colourBorderPosition.x;
+        this.tyreBorder.pixelInset = inset;
+        inset = this.tyreBorder.pixelInset;
+        inset.y = VehicleDisplayRotation1.colourBorderPosition.y;
+        this.tyreBorder.pixelInset = inset;
         if (VehicleDisplayRotation1.currentSelectedItem == 2)
         {
             this.colourBorder.GetComponent<GUITexture>().enabled = true;
@@ -436,32 +423,26 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 VehicleDisplayRotation1.upgradePrice[2] = -1;
             if (this.breakSelected >= this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                 VehicleDisplayRotation1.upgradePrice[3] = -1;
-            float num8 = (float) (this.speedWidth * this.speedSelected / 100);
-            Rect rect9 = this.speedBar.pixelInset;
-            rect9.width = num8;
-            this.speedBar.pixelInset = rect9;
-            float num10 = (float) (this.handlingWidth * this.handlingSelected / 100);
-            Rect rect11 = this.handlingBar.pixelInset;
-            rect11.width = num10;
-            this.handlingBar.pixelInset = rect11;
-            float num11 = (float) (this.breakWidth * this.breakSelected / 100);
-            Rect rect13 = this.breakBar.pixelInset;
-            rect13.width = num11;
-            this.breakBar.pixelInset = rect13;
+            inset = this.speedBar.pixelInset;
+            inset.width = this.speedWidth * this.speedSelected / 100;
+            this.speedBar.pixelInset = inset;
+            inset = this.handlingBar.pixelInset;
+            inset.width = this.handlingWidth * this.handlingSelected / 100;
+            this.handlingBar.pixelInset = inset;
+            inset = this.breakBar.pixelInset;
+            inset.width = this.breakWidth * this.breakSelected / 100;
+            this.breakBar.pixelInset = inset;
             this.speedLabel222.setString(string.Format("{0:F0}", this.speedSelected));
             this.handlingLabel222.setString(string.Format("{0:F0}", this.handlingSelected));
-            float num12 = this.speedBar.pixelInset.x + this.speedWidth * this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-            Rect rect15 = this.speedMaxLine.pixelInset;
-            rect15.x = num12;
-            this.speedMaxLine.pixelInset = rect15;
-            float num13 = this.handlingBar.pixelInset.x + this.handlingWidth * this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-            Rect rect17 = this.handlingMaxLine.pixelInset;
-            rect17.x = num13;
-            this.handlingMaxLine.pixelInset = rect17;
-            float num14 = this.breakBar.pixelInset.x + this.breakWidth * this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
-            Rect rect19 = this.breakMaxLine.pixelInset;
-            rect19.x = num14;
-            this.breakMaxLine.pixelInset = rect19;
+            inset = this.speedMaxLine.pixelInset;
+            inset.x = this.speedBar.pixelInset.x + this.speedWidth * this.speedMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+            this.speedMaxLine.pixelInset = inset;
+            inset = this.handlingMaxLine.pixelInset;
+            inset.x = this.handlingBar.pixelInset.x + this.handlingWidth * this.handlingMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+            this.handlingMaxLine.pixelInset = inset;
+            inset = this.breakMaxLine.pixelInset;
+            inset.x = this.breakBar.pixelInset.x + this.breakWidth * this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar] / 100;
+            this.breakMaxLine.pixelInset = inset;
             VehicleDisplayRotation1.selectedColour = PlayerPrefs.GetInt(string.Format("selectedColour{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), 1);
             VehicleDisplayRotation1.selectedTyre = PlayerPrefs.GetInt(string.Format("selectedTyre{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), 1);
             this.currentColour = VehicleDisplayRotation1.selectedColour;
@@ -473,10 +454,9 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             if (PlayerPrefs.GetInt(string.Format("vehicleStatus{0:F0}", VehicleDisplayRotation1.targetDisplayedCar)) == 0)
             {
                 VehicleDisplayRotation1.showingFeatures = false;
-                i = -1000;
-                Vector3 position = this.featuresGroup.position;
-                position.y = i;
-                this.featuresGroup.position = position;
+                Vector3 featuresPosition = this.featuresGroup.position;
+                featuresPosition.y = -1000;
+                this.featuresGroup.position = featuresPosition;
                 VehicleDisplayRotation1.featuresVisible = false;
                 this.lockGroup.gameObject.active = true;
                 this.vehiclePriceLabel.setActive(true);
@@ -484,10 +464,9 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             }
             else
             {
-                j = 0;
-                Vector3 position2 = this.featuresGroup.position;
-                position2.y = j;
-                this.featuresGroup.position = position2;
+                Vector3 featuresPosition = this.featuresGroup.position;
+                featuresPosition.y = 0;
+                this.featuresGroup.position = featuresPosition;
                 VehicleDisplayRotation1.featuresVisible = true;
                 this.lockGroup.gameObject.active = false;
                 this.vehiclePriceLabel.setActive(false);
@@ -552,10 +531,9 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             if (this.currentPurchase == 1)
             {
                 this.lockGroup.gameObject.active = false;
-                j = 0;
-                Vector3 position3 = this.featuresGroup.position;
-                position3.y = j;
-                this.featuresGroup.position = position3;
+                Vector3 featuresPosition = this.featuresGroup.position;
+                featuresPosition.y = 0;
+                this.featuresGroup.position = featuresPosition;
                 VehicleDisplayRotation1.featuresVisible = true;
                 this.vehiclePriceLabel.setActive(false);
                 PlayerPrefs.SetInt(string.Format("vehicleStatus{0:F0}", VehicleDisplayRotation1.currentlyDisplayedCar), 1);
@@ -582,12 +560,11 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                 this.speedSelected = PlayerPrefs.GetInt(string.Format("speedPercernt{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]);
                 this.handlingSelected = PlayerPrefs.GetInt(string.Format("handlingPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.handlingPercent[VehicleDisplayRotation1.targetDisplayedCar]);
                 this.breakSelected = PlayerPrefs.GetInt(string.Format("breakPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.breakPercent[VehicleDisplayRotation1.targetDisplayedCar]);
-                j = VehicleDisplayRotation1.selectedUpgrade;
-                if (j == 1)
+                if (VehicleDisplayRotation1.selectedUpgrade == 1)
                     PlayerPrefs.SetInt(string.Format("speedPercernt{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) (this.speedSelected + 5));
-                else if (j == 2)
+                else if (VehicleDisplayRotation1.selectedUpgrade == 2)
                     PlayerPrefs.SetInt(string.Format("handlingPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) (this.handlingSelected + 5));
-                else if (j == 3)
+                else if (VehicleDisplayRotation1.selectedUpgrade == 3)
                     PlayerPrefs.SetInt(string.Format("breakPercent{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) (this.breakSelected + 5));
                 PlayerPrefs.SetInt("availableCash", PlayerPrefs.GetInt("availableCash") - VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]);
                 this.speedSelected = PlayerPrefs.GetInt(string.Format("speedPercernt{0:F0}", VehicleDisplayRotation1.targetDisplayedCar), (int) this.speedPercent[VehicleDisplayRotation1.targetDisplayedCar]);
@@ -602,18 +579,15 @@ public class VehicleDisplayRotation1 : MonoBehaviour
                     VehicleDisplayRotation1.upgradePrice[2] = -1;
                 if (this.breakSelected >= this.breakMaximum[VehicleDisplayRotation1.targetDisplayedCar])
                     VehicleDisplayRotation1.upgradePrice[3] = -1;
-                float num18 = (float) (this.speedWidth * this.speedSelected / 100);
-                Rect rect21 = this.speedBar.pixelInset;
-                rect21.width = num18;
-                this.speedBar.pixelInset = rect21;
-                float num19 = (float) (this.handlingWidth * this.handlingSelected / 100);
-                Rect rect23 = this.handlingBar.pixelInset;
-                rect23.width = num19;
-                this.handlingBar.pixelInset = rect23;
-                float num20 = (float) (this.breakWidth * this.breakSelected / 100);
-                Rect rect25 = this.breakBar.pixelInset;
-                rect25.width = num20;
-                this.breakBar.pixelInset = rect25;
+                inset = this.speedBar.pixelInset;
+                inset.width = this.speedWidth * this.speedSelected / 100;
+                this.speedBar.pixelInset = inset;
+                inset = this.handlingBar.pixelInset;
+                inset.width = this.handlingWidth * this.handlingSelected / 100;
+                this.handlingBar.pixelInset = inset;
+                inset = this.breakBar.pixelInset;
+                inset.width = this.breakWidth * this.breakSelected / 100;
+                this.breakBar.pixelInset = inset;
                 this.speedLabel222.setString(string.Format("{0:F0}", this.speedSelected));
                 this.handlingLabel222.setString(string.Format("{0:F0}", this.handlingSelected));
                 this.updateCash();
@@ -636,15 +610,12 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         if (VehicleDisplayRotation1.currentlyDisplayedCar == 2)
         {
             print(this.lockGroup.gameObject.active);
-            int i;
-            int j;
             if (!FacebookInterface.isLoggedIn && !this.lockGroup.gameObject.active)
             {
                 VehicleDisplayRotation1.showingFeatures = false;
-                i = -1000;
-                Vector3 position3 = this.featuresGroup.position;
-                position3.y = i;
-                this.featuresGroup.position = position3;
+                Vector3 featuresPosition = this.featuresGroup.position;
+                featuresPosition.y = -1000;
+                this.featuresGroup.position = featuresPosition;
                 VehicleDisplayRotation1.featuresVisible = false;
                 this.lockGroup.gameObject.active = true;
                 this.vehiclePriceLabel.setActive(false);
@@ -652,10 +623,9 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             else if (FacebookInterface.isLoggedIn && this.lockGroup.gameObject.active)
             {
                 print("bbbbbbbbbbbbbbbbbbbbbb");
-                j = 0;
-                Vector3 position4 = this.featuresGroup.position;
-                position4.y = j;
-                this.featuresGroup.position = position4;
+                Vector3 featuresPosition = this.featuresGroup.position;
+                featuresPosition.y = 0;
+                this.featuresGroup.position = featuresPosition;
                 VehicleDisplayRotation1.featuresVisible = true;
                 this.lockGroup.gameObject.active = false;
                 this.vehiclePriceLabel.setActive(false);
@@ -735,18 +705,17 @@ public class VehicleDisplayRotation1 : MonoBehaviour
             this.alertGroup.gameObject.active = true;
             this.buyButton.enabled = true;
             this.getcoinsButton.enabled = false;
-            int i = VehicleDisplayRotation1.selectedUpgrade;
-            if (i == 1)
+            if (VehicleDisplayRotation1.selectedUpgrade == 1)
             {
                 this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 4;
             }
-            else if (i == 2)
+            else if (VehicleDisplayRotation1.selectedUpgrade == 2)
             {
                 this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 5;
             }
-            else if (i == 3)
+            else if (VehicleDisplayRotation1.selectedUpgrade == 3)
             {
                 this.alertLabel.setString(string.Format("{0:F0}", VehicleDisplayRotation1.upgradePrice[VehicleDisplayRotation1.selectedUpgrade]));
                 StaticAlertGUI.currentAlert = 6;
@@ -788,17 +757,15 @@ public class VehicleDisplayRotation1 : MonoBehaviour
         while (t <= 1.0f)
         {
             t += Time.deltaTime / seconds;
-            seconds += (float) orgSeconds/29.5f;
+            seconds += orgSeconds/29.5f;
             newpos = Vector2.Lerp(new Vector2(image.GetComponent<GUITexture>().pixelInset.x,
                                              image.GetComponent<GUITexture>().pixelInset.y), endpos, Mathf.SmoothStep(0.0f, 1.0f, t));
-            float num = newpos.x;
-            Rect rect = image.GetComponent<GUITexture>().pixelInset;
-            rect.x = num;
-            image.GetComponent<GUITexture>().pixelInset = rect;
-            float num3 = newpos.y;
-            Rect rect3 = image.GetComponent<GUITexture>().pixelInset;
-            rect3.y = num3;
-            image.GetComponent<GUITexture>().pixelInset = rect3;
+            Rect inset = image.GetComponent<GUITexture>().pixelInset;
+            inset.x = newpos.x;
+            image.GetComponent<GUITexture>().pixelInset = inset;
+            inset = image.GetComponent<GUITexture>().pixelInset;
+            inset.y = newpos.y;
+            image.GetComponent<GUITexture>().pixelInset = inset;
             yield return null;
         }
     }
