@@ -17,7 +17,6 @@ public class CurvedControl : MonoBehaviour
     {
         for (int loopVariable = 0; loopVariable < Mats.Length; ++loopVariable)
         {
-            Material Mat = Mats[loopVariable];
             Mats[loopVariable].SetVector("_QOffset", Offset);
         }
     }

@@ -116,8 +116,8 @@ public class RollOn : MonoBehaviour
 			this.yOfArrow = this.A * this.xOfArrow * this.xOfArrow + this.B * this.xOfArrow + this.C;
 			base.transform.position = new Vector3(this.xOfArrow, this.yOfArrow, base.transform.position.z + GamePlay.currSpeed);
 			this.shadow.position = new Vector3(base.transform.position.x, -4.99f, base.transform.position.z);
-			float num = 1f - (this.yOfArrow + 5f) / 7f;
-			this.shadow.localScale = new Vector3(num, num, num);
+			float shadowScale = 1f - (this.yOfArrow + 5f) / 7f;
+			this.shadow.localScale = new Vector3(shadowScale, shadowScale, shadowScale);
 			this.body.Rotate(base.transform.rotation.x, base.transform.rotation.y, base.transform.rotation.z - (base.transform.position.x - this.prevPosition.x) * 35f);
 			if (base.transform.position.y > -5f + this.body.GetComponent<Renderer>().bounds.size.y / 2f && this.isInAir == 0)
 			{
@@ -149,17 +149,17 @@ public class RollOn : MonoBehaviour
 			}
 			if (this.debugFlag)
 			{
-				MonoBehaviour.print(num);
+				MonoBehaviour.print(shadowScale);
 			}
-			float num2 = (this.speedY <= 0f) ? -this.speedY : this.speedY;
-			if (num2 < 0.015f)
+			float absSpeedY = (this.speedY <= 0f) ? -this.speedY : this.speedY;
+			if (absSpeedY < 0.015f)
 			{
 				this.rollFlag = false;
 				base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, -((Links)base.transform.GetComponent(typeof(Links))).actualBody.GetComponent<Renderer>().bounds.size.z);
 				this.body.rotation = Quaternion.Euler(0f, 0f, 0f);
 				this.shadow.localScale = new Vector3(1f, 1f, 1f);
 			}
-			if (num > 1.5f || this.bounceCount >= 1)
+			if (shadowScale > 1.5f || this.bounceCount >= 1)
 			{
 				this.rollFlag = false;
 				this.exp = (Transform)UnityEngine.Object.Instantiate(this.explosion, base.transform.position, Quaternion.identity);

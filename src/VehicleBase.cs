@@ -30,15 +30,13 @@ public class VehicleBase : MonoBehaviour
 
 	public virtual void OnMouseDown()
 	{
-		Vector3 point = 
-		(Vector3)new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		Vector3 point = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		prevPoint = point;
 	}
 	
 	public virtual void OnMouseDrag()
 	{
-		Vector3 point = 
-		(Vector3)new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+		Vector3 point = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
 		speed = (prevPoint.x - point.x) / 5;
 		if (speed > 5)
 		{
