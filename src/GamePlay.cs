@@ -1139,16 +1139,16 @@ public class GamePlay : MonoBehaviour {
  					opponents[i].speed = opponents[i].speed - 0.001f; 
  				} 
  			} 
- 			 if ((((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active)){ 
+ 			 if (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.GetComponent<Renderer>().enabled){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && ((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active){ 
  					((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active = false; 
  				} 
  				 if (((int)(Time.time*250)) % 2 == 1 && (((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active == false)){ 
  					((Links)opponents[i].body.GetComponent(typeof(Links))).rightIndicator.gameObject.active = true; 
  				} 
  			} 
- 			 if ((((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled)){ 
- 				 if (((int)(Time.time*250)) % 2 == 0 && (((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active)){ 
+ 			 if (((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.GetComponent<Renderer>().enabled){ 
+ 				 if (((int)(Time.time*250)) % 2 == 0 && ((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active){ 
  					((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active = false; 
  				} 
  				 if (((int)(Time.time*250)) % 2 == 1 && (((Links)opponents[i].body.GetComponent(typeof(Links))).leftIndicator.gameObject.active == false)){ 
